@@ -1,0 +1,65 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class CreditsObjectFade : MonoBehaviour
+{
+	public int Mode;
+
+	public GameObject NextThingy;
+
+	public float FadeTime = 1f;
+
+	public virtual void Start()
+	{
+		// The object starts fully transparent, so the first Fade always runs from alpha 0 to 1.
+		float a = 0f;
+		Color color = renderer.material.color;
+		Color color2 = new Color(color.r, color.g, color.b, color.a);
+		float a2 = (color2.a = a);
+		Color color4 = (renderer.material.color = color2);
+		StartCoroutine_Auto(Fade(FadeTime, 1f));
+	}
+
+	public virtual IEnumerator Fade(float time, float targetAlpha)
+	{
+		float t = 0f;
+		float currentAlpha = renderer.material.color.a;
+		// The loop may end with t just past 1 and alpha short of the target, so the alpha is set
+		// exactly afterwards.
+		while (t <= 1f)
+		{
+			float a = Mathf.Lerp(currentAlpha, targetAlpha, t);
+			Color color = renderer.material.color;
+			Color color2 = (renderer.material.color = new Color(color.r, color.g, color.b, a));
+			t += Time.deltaTime / time;
+			yield return null;
+		}
+		float a3 = targetAlpha;
+		Color color3 = renderer.material.color;
+		Color color4 = (renderer.material.color = new Color(color3.r, color3.g, color3.b, a3));
+		// Mode runs as a chain: 0 fades back out, 1 enables NextThingy, and from 2 onward nothing
+		// more happens.
+		if (Mode == 0)
+		{
+			Mode = 1;
+			FadeDatShit();
+		}
+		else if (Mode == 1)
+		{
+			Mode = 2;
+			NextThingy.active = true;
+		}
+	}
+
+	public virtual void FadeShitBackShit()
+	{
+		StartCoroutine_Auto(Fade(FadeTime, 1f));
+	}
+
+	public virtual void FadeDatShit()
+	{
+		StartCoroutine_Auto(Fade(FadeTime, 0f));
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+[System.Serializable]
+
+public class HoodedEyeTrigger : MonoBehaviour
+{
+	public GameObject Sparkles;
+	public GameObject Auge;
+	public GameObject HoodedTextBubble;
+	
+	public void OnTriggerEnter( Collider col  )
+	{
+		if( ((Component)col).gameObject.name == "Bally" )
+		{
+			var Spark  = (GameObject)(Instantiate(Sparkles, ((Component)col).transform.position, ((Component)col).transform.rotation));
+			// Destroys the parent of the "Bally" collider, so the whole ball object disappears.
+			Destroy(((Component)col).transform.parent.gameObject);
+			Auge.active = true;
+			var TBS  = (TalkbubbleScript)HoodedTextBubble.GetComponent(typeof(TalkbubbleScript));
+			TBS.Mode = 1;
+			Destroy(this.gameObject);
+		}
+	}
+	
+	public void Main() {
+	}
+}

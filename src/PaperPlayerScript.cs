@@ -23,6 +23,7 @@ public class PaperPlayerScript : MonoBehaviour
 	
 	public virtual void Start ()
 	{
+		Main();
 		// Sprites are swapped by moving them: the one shown sits at Position and the others are
 		// parked at Speicher.
 		IdleAnimationLeft.position = Position.position ;
@@ -131,7 +132,7 @@ public class PaperPlayerScript : MonoBehaviour
 	
 	public virtual void Main ()
 	{
-		// Fills controller, which Move uses, but Main is not one of Unity's own callbacks.
+		// Fills controller, which Move uses; Start calls it first, as Main is not one of Unity's own callbacks.
 		controller = (CharacterController)gameObject.GetComponent(typeof(CharacterController));
 	}
 }

@@ -49,6 +49,7 @@ public class PlayerScript : MonoBehaviour
 
     public void Start()
     {
+        Main();
         // Set Animation Speed
         BattyAnimation.animation["Idle"].speed = .05f;
         BattyAnimation.animation["Jump"].speed = .65f;

@@ -40,6 +40,7 @@ public class ShadowMacbat : MonoBehaviour
 
 	public void Start ()
 	{
+		Main();
 		BattyAnimation.animation["Idle"].speed = 0.05f;
 		BattyAnimation.animation["Jump"].speed = 0.65f;
 		BattyAnimation.animation["Falling"].speed = 0.25f;

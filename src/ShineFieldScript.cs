@@ -29,7 +29,7 @@ public class ShineFieldScript : MonoBehaviour
 	/// <summary>
 	/// Clears this field's flag so both fields must be occupied at once.
 	/// </summary>
-	public void OnTriggerLeave( Collider col  )
+	public void OnTriggerExit( Collider col  )
 	{
 		if( ((((Component)col).tag == "Player") || (((Component)col).tag == "Wand")) )
 		{

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +28,57 @@ public abstract class Scene
         box.size = new Vector3(sx, sy, sz);
         box.isTrigger = trigger;
         return box;
+    }
+
+    // Adds the script to the object and fills its empty object, transform and sound fields with objects
+    // of their own, as the scene's inspector would; the test sets the fields that matter to it.
+    protected static T Wire<T>(GameObject g) where T : Component, new()
+    {
+        T script = g.AddComponent<T>();
+        foreach (FieldInfo f in typeof(T).GetFields())
+        {
+            if (f.GetValue(script) != null) continue;
+            if (f.FieldType == typeof(GameObject)) f.SetValue(script, Prop(f.Name));
+            else if (f.FieldType == typeof(Transform)) f.SetValue(script, Make(f.Name).transform);
+            else if (f.FieldType == typeof(AudioSource)) f.SetValue(script, Add<AudioSource>(f.Name));
+        }
+        return script;
+    }
+
+    protected static T Wire<T>(string name, float x = 0, float y = 0, float z = 0) where T : Component, new()
+    {
+        return Wire<T>(Make(name, x, y, z));
+    }
+
+    // A plain scene object that can play clips and be tinted.
+    protected static GameObject Prop(string name, bool active = true)
+    {
+        var g = Make(name);
+        g.AddComponent<Animation>();
+        g.AddComponent<Renderer>();
+        g.active = active;
+        return g;
+    }
+
+    // A walker on a CharacterController 1 high, standing above a "Ground" box whose top is at y = 0.5.
+    protected static T Walker<T>(string name = "Player") where T : Component, new()
+    {
+        Floor();
+        var controller = Add<CharacterController>(name, 0, 1.1f, 0);
+        controller.radius = 0.3f;
+        controller.height = 1f;
+        controller.tag = "Player";
+        return Wire<T>(controller.gameObject);
+    }
+
+    protected static PlayerScript Batty() { return Walker<PlayerScript>(); }
+
+    protected static GameObject Floor(float y = 0)
+    {
+        var ground = Make("Ground", 0, y, 0);
+        ground.tag = "Ground";
+        Box(ground, 40, 1, 40);
+        return ground;
     }
 
     // Holds an input for one frame, then releases it.

@@ -41,6 +41,7 @@ public abstract class Scene
             if (f.FieldType == typeof(GameObject)) f.SetValue(script, Prop(f.Name));
             else if (f.FieldType == typeof(Transform)) f.SetValue(script, Make(f.Name).transform);
             else if (f.FieldType == typeof(AudioSource)) f.SetValue(script, Add<AudioSource>(f.Name));
+            else if (f.FieldType == typeof(GUITexture)) f.SetValue(script, Add<GUITexture>(f.Name));
         }
         return script;
     }

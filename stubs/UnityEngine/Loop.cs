@@ -145,20 +145,21 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<string> held = new HashSet<string>();
-        static HashSet<string> heldBefore = new HashSet<string>(), pressed = new HashSet<string>();
+        static HashSet<string> pending = new HashSet<string>(), pressed = new HashSet<string>();
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
-        // The stand-in's own for the host: hold or release a button, key or axis.
-        public static void Hold(string button) { held.Add(button); }
+        // The stand-in's own for the host: hold or release a button or key, set an axis.
+        public static void Hold(string button) { if (held.Add(button)) pending.Add(button); }
         public static void Release(string button) { held.Remove(button); }
-        public static void Hold(KeyCode key) { held.Add(key.ToString()); }
+        public static void Hold(KeyCode key) { Hold(key.ToString()); }
         public static void Release(KeyCode key) { held.Remove(key.ToString()); }
         public static void SetAxis(string axis, float value) { axes[axis] = value; }
-        internal static void Clear() { held.Clear(); heldBefore.Clear(); pressed.Clear(); axes.Clear(); }
+        internal static void Clear() { held.Clear(); pending.Clear(); pressed.Clear(); axes.Clear(); }
+        // A press counts in the next frame, even when released before it.
         internal static void NextFrame()
         {
-            pressed = new HashSet<string>(held.Except(heldBefore));
-            heldBefore = new HashSet<string>(held);
+            pressed = pending;
+            pending = new HashSet<string>();
         }
 
         public static bool GetButton(string name) { return held.Contains(name); }

@@ -85,7 +85,7 @@ namespace UnityEngine
         }
         public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
         public static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
-        Quaternion Normalized()
+        internal Quaternion Normalized()
         {
             float m = (float)Math.Sqrt(Dot(this, this));
             return m < 1e-6f ? identity : new Quaternion(x / m, y / m, z / m, w / m);

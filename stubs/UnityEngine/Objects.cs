@@ -201,7 +201,13 @@ namespace UnityEngine
         internal Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
+        Quaternion local = Quaternion.identity;
+        // Kept normalised, as Unity's transform keeps it.
+        public Quaternion localRotation
+        {
+            get { return local; }
+            set { local = value.Normalized(); }
+        }
         public Vector3 localScale = Vector3.one;
 
         internal override void Cloned() { children = new List<Transform>(); }

@@ -42,6 +42,7 @@ public abstract class Scene
             else if (f.FieldType == typeof(Transform)) f.SetValue(script, Make(f.Name).transform);
             else if (f.FieldType == typeof(AudioSource)) f.SetValue(script, Add<AudioSource>(f.Name));
             else if (f.FieldType == typeof(GUITexture)) f.SetValue(script, Add<GUITexture>(f.Name));
+            else if (f.FieldType == typeof(GUIStyle)) f.SetValue(script, new GUIStyle());
         }
         return script;
     }

@@ -61,7 +61,7 @@ namespace UnityEngine
         internal override Vector3 LocalCenter { get { return center; } }
         internal override Vector3 LocalSize { get { return new Vector3(radius * 2f, height, radius * 2f); } }
 
-        // Moves axis by axis; a step that would enter a box it is not yet in is dropped and reported.
+        // Moves axis by axis; a step that would enter a box, or go deeper into one, is dropped and reported.
         public CollisionFlags Move(Vector3 motion)
         {
             collisionFlags = CollisionFlags.None;
@@ -72,7 +72,8 @@ namespace UnityEngine
                 to[axis] += motion[axis];
                 foreach (Collider c in All())
                 {
-                    if (c.isTrigger || c.gameObject == gameObject || !Overlaps(c, to) || Overlaps(c, from)) continue;
+                    if (c.isTrigger || c.gameObject == gameObject || !Overlaps(c, to)) continue;
+                    if (Overlaps(c, from) && (c.transform.position[axis] - from[axis]) * motion[axis] <= 0) continue;
                     to = from;
                     collisionFlags |= axis != 1 ? CollisionFlags.Sides : motion.y < 0 ? CollisionFlags.Below : CollisionFlags.Above;
                     Loop.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = c, controller = this, moveDirection = motion.normalized });

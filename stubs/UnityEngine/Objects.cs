@@ -9,7 +9,8 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        string objectName;
+        public virtual string name { get { return objectName; } set { objectName = value; } }
         internal bool destroyed;
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -130,6 +131,7 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject;
+        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public bool active { get { return gameObject.active; } set { gameObject.active = value; } }

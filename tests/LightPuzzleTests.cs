@@ -61,4 +61,62 @@ public class LightPuzzleTests : Scene
         Loop.Frame();
         Assert.Equal(0, controller.A);
     }
+
+    [Fact]
+    public void PushingTurnsTheMirrorOnlyWhileBattyWallWalksAgainstIt()
+    {
+        var player = Batty();
+        var push = Add<MirrorPushScript>("MirrorPush", 0, 1, 0);
+        Box(push.gameObject, 2, 2, 2, true);
+        push.Player = player.gameObject;
+        push.Mirror = Make("Mirror").transform;
+        Loop.Run(10);
+        Assert.Equal(Quaternion.identity.y, push.Mirror.localRotation.y);
+        player.BattyAnimation.animation["WallWalk"].loop = true;
+        player.BattyAnimation.animation.Play("WallWalk");
+        player.Mode = 0;
+        Loop.Run(10);
+        Assert.True(push.Mirror.localRotation.y > 0.1f);
+        push.Dir = 1;
+        Loop.Run(20);
+        Assert.True(push.Mirror.localRotation.y < 0f);
+    }
+
+    [Fact]
+    public void TheBeamOnTheWallFaceOpensTheGateInACutscene()
+    {
+        var player = Batty();
+        var face = Wire<WallFace>("WallFace", 0, 5, 0);
+        Box(face.gameObject, 1, 1, 1, true);
+        face.Face2.active = false;
+        face.Cutscenecam.active = false;
+        face.Player = player.gameObject;
+        var gate = Wire<Doorgatescript>(face.Gitter1);
+        var beam = Make("MirrorStrahl", 0, 5, 0);
+        Box(beam, 0.2f, 0.2f, 0.2f);
+        Loop.Frame();
+        Assert.True(face.Face2.active && !face.Face1.active);
+        Assert.Equal(1, gate.Mode);
+        Assert.True(gate.GateSound.isPlaying);
+        Assert.False(player.gameObject.active);
+        Assert.Equal(1, player.Stuned);
+        Assert.False(face.MainCamObject.active);
+        Assert.True(face.Cutscenecam.active);
+    }
+
+    [Fact]
+    public void TheTreeFrontFadesItsDoorsOnceAndTheyFadeToClearInASecond()
+    {
+        var player = Batty();
+        var front = Wire<TreeFrontFade>("TreeFrontTrigger", 0, 1, 0);
+        Box(front.gameObject, 2, 2, 2, true);
+        var fades = new[] { front.Door1, front.Door1Innen, front.TreeFront };
+        foreach (var door in fades) door.AddComponent<Doorfade>();
+        Loop.RunSeconds(0.5f);
+        Assert.Equal(1, front.Mode);
+        Assert.InRange(front.Door1.renderer.material.color.a, 0.4f, 0.6f);
+        Loop.RunSeconds(0.6f);
+        foreach (var door in fades) Assert.Equal(0f, door.renderer.material.color.a);
+        Assert.Equal(1, front.Door1.GetComponent<Doorfade>().Mode);
+    }
 }

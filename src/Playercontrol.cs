@@ -61,7 +61,7 @@ public class Playercontrol : MonoBehaviour
 	    }
 	    Tapped = 1;
 	}
-	else
+	else if (Mathf.Abs(vertical) <= 0.1f)
 	{
 	    Tapped = 0;
 	}

@@ -52,12 +52,13 @@ public abstract class Scene
         return Wire<T>(Make(name, x, y, z));
     }
 
-    // A plain scene object that can play clips and be tinted.
+    // A plain scene object that can play clips, be tinted and emit particles.
     protected static GameObject Prop(string name, bool active = true)
     {
         var g = Make(name);
         g.AddComponent<Animation>();
         g.AddComponent<Renderer>();
+        g.AddComponent<ParticleEmitter>();
         g.active = active;
         return g;
     }

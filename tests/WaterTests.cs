@@ -14,7 +14,6 @@ public class WaterTests : Scene
         var water = Wire<WaterrippleScript>("Water", 0, 1, 0);
         Box(water.gameObject, 40, 1, 40, true);
         water.Player = player.transform;
-        water.Waterbubbles.AddComponent<ParticleEmitter>();
         water.TaucherBrille.active = false;
         water.WaterRipple.prefab = true;
         Loop.Frame();
@@ -32,7 +31,7 @@ public class WaterTests : Scene
     {
         var water = Wire<WaterrippleScript>("Water");
         water.Player = player.transform;
-        water.Waterbubbles.AddComponent<ParticleEmitter>().minEmission = 2f;
+        water.Waterbubbles.particleEmitter.minEmission = 2f;
         player.transform.position = new Vector3(0, 12, 0);
         Loop.Frame();
         Assert.False(water.TaucherBrille.active);
@@ -49,7 +48,6 @@ public class WaterTests : Scene
         var water = Wire<Waterripples>("Water", 0, 5, 0);
         water.Player = player.transform;
         water.KirboshiLevel = level;
-        water.Waterbubbles.AddComponent<ParticleEmitter>();
         player.Mode = 0;
         player.transform.position = new Vector3(0, 5 + line + 0.05f, 0);
         Loop.Frame();

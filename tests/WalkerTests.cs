@@ -41,4 +41,20 @@ public class WalkerTests : Scene
         Assert.Equal(paper.Speicher.position, paper.IdleAnimationLeft.position);
         Assert.True(paper.Step1.isPlaying || paper.Step2.isPlaying);
     }
+
+    [Fact]
+    public void ThePaperHeroStandsFacingTheWayItLastWalked()
+    {
+        var paper = Walker<PaperPlayerScript>("Paper");
+        paper.Speicher.position = new Vector3(0, -50, 0);
+        Input.SetAxis("Horizontal", -1f);
+        Loop.Run(10);
+        Assert.Equal(paper.Position.position, paper.WalkingAnimationLeft.position);
+        Input.SetAxis("Horizontal", 0f);
+        Loop.Frame();
+        Assert.Equal(0, paper.Dir);
+        Assert.Equal(paper.Position.position, paper.IdleAnimationLeft.position);
+        Assert.Equal(paper.Speicher.position, paper.WalkingAnimationLeft.position);
+        Assert.Equal(paper.Speicher.position, paper.IdleAnimationRight.position);
+    }
 }

@@ -16,7 +16,7 @@ public class BossTests : Scene
         Wire<MelonVoiceScript>(boss.MelonVoiceObject);
         right = Arm(boss.RechterArm, 5, out rightWeakPoint);
         left = Arm(boss.LinkerArm, -5, out leftWeakPoint);
-        bodyWeakPoint = WeakPoint<BodyWeakPoint>(0);
+        bodyWeakPoint = Trigger<BodyWeakPoint>("WeakPoint", 0, 10);
         bodyWeakPoint.MyBody = boss.gameObject;
         dart = Make("Dart", 0, -50, 0);
         dart.tag = "Pfeil";
@@ -29,17 +29,10 @@ public class BossTests : Scene
         script.MyBoss = boss.gameObject;
         script.MelonVoiceObject = boss.MelonVoiceObject;
         script.StartPosition.position = new Vector3(x, 0, 0);
-        weakPoint = WeakPoint<HandWeakPointScript>(x);
+        weakPoint = Trigger<HandWeakPointScript>("WeakPoint", x, 10);
         weakPoint.MyHand = arm;
         arm.active = false;
         return script;
-    }
-
-    static T WeakPoint<T>(float x) where T : Component, new()
-    {
-        var weakPoint = Wire<T>("WeakPoint", x, 10, 0);
-        Box(weakPoint.gameObject, 1, 1, 1, true);
-        return weakPoint;
     }
 
     void Shoot(Component weakPoint, int hits)

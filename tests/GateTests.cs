@@ -16,13 +16,6 @@ public class GateTests : Scene
         camera.Mode = 2;
     }
 
-    T Trigger<T>(string name) where T : Component, new()
-    {
-        var thing = Wire<T>(name, 0, 1, 0);
-        Box(thing.gameObject, 1, 1, 1, true);
-        return thing;
-    }
-
     [Fact]
     public void AGateSwitchSinksTheGateInACutsceneThatReturnsToTheFixedView()
     {

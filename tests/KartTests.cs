@@ -38,14 +38,6 @@ public class KartTests : Scene
         return spot;
     }
 
-    static void Visit(KartDriver kart, GameObject spot)
-    {
-        kart.transform.position = spot.transform.position;
-        Loop.Frame();
-        kart.transform.position = new Vector3(-50, 0, -50);
-        Loop.Frame();
-    }
-
     [Fact]
     public void TheCountdownReleasesTheKartsAndThePlayerDrivesAndSteers()
     {
@@ -92,11 +84,11 @@ public class KartTests : Scene
         Assert.True(cpu1.Speed > 8f);
         for (int i = 1; i <= 7; i++)
         {
-            Visit(cpu1, points[i].gameObject);
+            Visit(cpu1, points[i].transform);
             Assert.Same(points[i % 7 + 1], cpu1.CurrentWayPoint);
         }
         Transform own = player.CurrentWayPoint;
-        Visit(player, points[1].gameObject);
+        Visit(player, points[1].transform);
         Assert.Same(own, player.CurrentWayPoint);
     }
 
@@ -113,15 +105,15 @@ public class KartTests : Scene
         foreach (var kart in new[] { player, cpu1, cpu2 }) kart.CurrentCheckpoint = checkpoints[2].transform;
         Loop.Frame();
         Assert.True(hud.Pos1GUI.active || hud.Pos2GUI.active || hud.Pos3GUI.active);
-        Visit(player, goal);
+        Visit(player, goal.transform);
         Assert.Equal(1, player.MyLap);
-        for (int i = 2; i <= 5; i++) Visit(player, checkpoints[i]);
-        Visit(player, goal);
+        for (int i = 2; i <= 5; i++) Visit(player, checkpoints[i].transform);
+        Visit(player, goal.transform);
         Assert.Equal(1, player.MyLap);
         Assert.True(hud.Pos1GUI.active);
-        Visit(player, checkpoints[6]);
+        Visit(player, checkpoints[6].transform);
         Assert.Same(checkpoints[1].transform, player.CurrentCheckpoint);
-        Visit(player, goal);
+        Visit(player, goal.transform);
         Assert.Equal(2, player.MyLap);
         Assert.Equal(0, player.MyCheckpoint);
         Assert.True(hud.Lap2GUI.active && !hud.Lap1GUI.active);
@@ -138,7 +130,7 @@ public class KartTests : Scene
         var box = Wire<Itembox>("Itembox", 0, 0, 20);
         Box(box.gameObject, 1, 1, 1, true);
         player.Speed = 10;
-        Visit(player, box.gameObject);
+        Visit(player, box.transform);
         Assert.False(box.gameObject.active);
         Assert.True(player.OwnShield.active || player.BoostAnimation.active);
         player.OwnShield.active = true;

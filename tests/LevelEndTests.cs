@@ -13,13 +13,6 @@ public class LevelEndTests : Scene
         Box(player, 1, 1, 1);
     }
 
-    T Goal<T>(string name) where T : Component, new()
-    {
-        var goal = Wire<T>(name);
-        Box(goal.gameObject, 1, 1, 1, true);
-        return goal;
-    }
-
     void Arrive() { player.transform.position = Vector3.zero; Loop.Frame(); }
 
     [Theory]
@@ -29,7 +22,7 @@ public class LevelEndTests : Scene
     public void ClearingALevelSavesClearedWorldsOnlyUpwardAndLoadsTheNextScene(int level, int cleared, int saved, int scene)
     {
         PlayerPrefs.SetInt("ClearedWorlds", cleared);
-        var end = Goal<LevelGeschafft>("LevelEnd");
+        var end = Trigger<LevelGeschafft>("LevelEnd", 0, 0);
         end.Level = level;
         end.EndLogo.active = false;
         Arrive();
@@ -56,7 +49,7 @@ public class LevelEndTests : Scene
         Assert.Equal(1f, Time.timeScale);
         Assert.False(pause.PauseText.active);
 
-        var perfect = Goal<PerfectFrame>("PerfectFrame");
+        var perfect = Trigger<PerfectFrame>("PerfectFrame", 0, 0);
         perfect.Logo.active = false;
         Arrive();
         Assert.True(perfect.Logo.active);
@@ -72,7 +65,7 @@ public class LevelEndTests : Scene
     [Fact]
     public void TheDemoEndShowsTheEndScreen()
     {
-        var end = Goal<AlphademoEnd>("DemoEnd");
+        var end = Trigger<AlphademoEnd>("DemoEnd", 0, 0);
         end.Player = player;
         end.Endscreen.active = false;
         Arrive();

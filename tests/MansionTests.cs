@@ -8,21 +8,6 @@ public class MansionTests : Scene
 
     public MansionTests() { player = Batty(); }
 
-    T Trigger<T>(string name, float x, float z = 0) where T : Component, new()
-    {
-        var thing = Wire<T>(name, x, 1, z);
-        Box(thing.gameObject, 1, 1, 1, true);
-        return thing;
-    }
-
-    void Visit(Component thing)
-    {
-        player.transform.position = thing.transform.position;
-        Loop.Frame();
-        player.transform.position = new Vector3(0, 1, -20);
-        Loop.Frame();
-    }
-
     ExperimentSwitchScript[] Laboratory(out HankenSteinScript hankenstein)
     {
         var experiment = Wire<ExperimentScript>("Experiment");
@@ -48,7 +33,7 @@ public class MansionTests : Scene
     {
         HankenSteinScript hankenstein;
         var switches = Laboratory(out hankenstein);
-        foreach (int n in new[] { 1, 4, 3, 2 }) Visit(switches[n - 1]);
+        foreach (int n in new[] { 1, 4, 3, 2 }) Visit(player, switches[n - 1]);
         Assert.True(hankenstein.animation.IsPlaying("animation"));
         Assert.Equal(0.05f, hankenstein.animation["animation"].speed);
         Assert.True(switches[1].Click.isPlaying && switches[1].BlitzKugel2.active);
@@ -59,15 +44,15 @@ public class MansionTests : Scene
     {
         HankenSteinScript hankenstein;
         var switches = Laboratory(out hankenstein);
-        foreach (int n in new[] { 1, 2, 3, 4 }) Visit(switches[n - 1]);
+        foreach (int n in new[] { 1, 2, 3, 4 }) Visit(player, switches[n - 1]);
         Assert.False(hankenstein.animation.IsPlaying("animation"));
         var experiment = switches[0].ExperimentObject.GetComponent<ExperimentScript>();
         Assert.Equal("", experiment.Code);
         Assert.True(switches[3].Schalter1.active && !switches[3].Schalter2.active);
-        Visit(switches[0]);
+        Visit(player, switches[0]);
         Assert.Equal(0, experiment.Count);
         Loop.RunSeconds(3);
-        Visit(switches[0]);
+        Visit(player, switches[0]);
         Assert.Equal("1", experiment.Code);
     }
 
@@ -80,16 +65,16 @@ public class MansionTests : Scene
         door2.gameObject.AddComponent<Animation>();
         var key = Trigger<GhostKeyScript>("Key", 9);
         Loop.Frame();
-        Visit(door1);
+        Visit(player, door1);
         Assert.False(door1.animation.IsPlaying("Open"));
         Assert.True(door1.Lock.active);
         key.Door1 = door1.gameObject;
         key.Door2 = null;
-        Visit(key);
+        Visit(player, key);
         Assert.True(key == null && player.CollectCoinsSound.isPlaying);
-        Visit(door2);
+        Visit(player, door2);
         Assert.False(door2.animation.IsPlaying("Open"));
-        Visit(door1);
+        Visit(player, door1);
         Assert.True(door1.animation.IsPlaying("Open") && door1.DoorSound.isPlaying);
         Assert.False(door1.Lock.active);
         Assert.Equal(2, door1.DoorUnlocked);
@@ -99,7 +84,7 @@ public class MansionTests : Scene
     [Fact]
     public void TheGhostWalksItsRoundSendsBattyBackAndVanishesInTheLight()
     {
-        var ghost = Trigger<GhostBananaScript>("Ghost", 0, 5);
+        var ghost = Trigger<GhostBananaScript>("Ghost", 0, 1, 5);
         var points = new[] { ghost.CheckPoint1, ghost.CheckPoint2, ghost.CheckPoint3, ghost.CheckPoint4 };
         for (int i = 0; i < 4; i++)
         {
@@ -141,10 +126,11 @@ public class MansionTests : Scene
         var camera = wrong.CameraObject.AddComponent<CameraScript>();
         camera.Mode = 2;
         camera.target = player.transform;
-        Visit(wrong);
+        player.transform.position = wrong.transform.position;
+        Loop.Frame();
         Assert.Equal(1, camera.Mode);
         Assert.Same(wrong.Resetcampoint, camera.CurrentCamPoint);
-        Assert.Equal(new Vector3(0, 1, -20), player.transform.position);
+        Assert.Equal(new Vector3(0, 1, -5), player.transform.position);
     }
 
     [Fact]
@@ -157,7 +143,7 @@ public class MansionTests : Scene
         candle.gameObject.AddComponent<Light>();
         var eyes = Wire<BlinzelScript>("Eyes");
         eyes.AugenZuTexture = new Texture();
-        Visit(count);
+        Visit(player, count);
         Assert.True(count.CountMacula.active && thunder.ThunderLight.active && thunder.ThunderSound.isPlaying);
         Assert.True(count == null);
         Loop.RunSeconds(1);

@@ -16,13 +16,6 @@ public class RollingTests : Scene
         Loop.Frame();
     }
 
-    T Trigger<T>(string name, float x, float y) where T : Component, new()
-    {
-        var thing = Wire<T>(name, x, y, 0);
-        Box(thing.gameObject, 1, 1, 1, true);
-        return thing;
-    }
-
     [Fact]
     public void SonicSpeedsUpToFifteenAndJumpsBackToTheGround()
     {

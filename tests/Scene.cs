@@ -84,6 +84,24 @@ public abstract class Scene
         return ground;
     }
 
+    // A trigger box with the script, as most of the game's pickups, switches and goals are.
+    protected static T Trigger<T>(string name, float x = 0, float y = 1, float z = 0) where T : Component, new()
+    {
+        T script = Wire<T>(name, x, y, z);
+        Box(script.gameObject, 1, 1, 1, true);
+        return script;
+    }
+
+    // Moves the visitor into the place for a frame, then back where it was for another.
+    protected static void Visit(Component visitor, Component place)
+    {
+        Vector3 from = visitor.transform.position;
+        visitor.transform.position = place.transform.position;
+        Loop.Frame();
+        visitor.transform.position = from;
+        Loop.Frame();
+    }
+
     // Holds an input for one frame, then releases it.
     protected static void Press(string button) { Input.Hold(button); Loop.Frame(); Input.Release(button); }
     protected static void Press(KeyCode key) { Input.Hold(key); Loop.Frame(); Input.Release(key); }

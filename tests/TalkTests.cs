@@ -12,14 +12,7 @@ public class TalkTests : Scene
         Add<Camera>("Main Camera", 0, 2, -10).tag = "MainCamera";
     }
 
-    T Giver<T>(string name, float x) where T : Component, new()
-    {
-        var giver = Wire<T>(name, x, 1, 0);
-        Box(giver.gameObject, 1, 1, 1, true);
-        return giver;
-    }
-
-    void Visit(Component giver)
+    void Enter(Component giver)
     {
         player.transform.position = giver.transform.position;
         Loop.Frame();
@@ -34,12 +27,12 @@ public class TalkTests : Scene
     [Fact]
     public void TextTypesOutShowsAndClearsAndTheGoalTextAndPrizeComeOnce()
     {
-        var bubble = Giver<TalkbubbleScript>("Bubble", 3);
+        var bubble = Trigger<TalkbubbleScript>("Bubble", 3);
         bubble.FinalTextInput = "Hello Batty";
         bubble.GoalText = "Thanks!";
         bubble.Prize.active = false;
         Loop.Frame();
-        Visit(bubble);
+        Enter(bubble);
         Assert.True(bubble.TalkSound.isPlaying);
         Loop.RunSeconds(0.1f);
         Assert.InRange(bubble.TextTyped.Length, 1, 10);
@@ -54,23 +47,23 @@ public class TalkTests : Scene
 
         Leave();
         bubble.Mode = 1;
-        Visit(bubble);
+        Enter(bubble);
         Assert.True(bubble.Prize.active && bubble.TalkSound2.isPlaying);
         Assert.Equal(2, bubble.Mode);
         Assert.Equal("Thanks!", bubble.FinalTextInput);
         bubble.Prize.active = false;
         Leave();
-        Visit(bubble);
+        Enter(bubble);
         Assert.False(bubble.Prize.active);
     }
 
     [Fact]
     public void LeavingResetsTheTyping()
     {
-        var bubble = Giver<TalkbubbleScript>("Bubble", 3);
+        var bubble = Trigger<TalkbubbleScript>("Bubble", 3);
         bubble.FinalTextInput = "A rather long line of text";
         Loop.Frame();
-        Visit(bubble);
+        Enter(bubble);
         Loop.RunSeconds(0.1f);
         Leave();
         Assert.Equal(0, bubble.Typing);
@@ -81,20 +74,20 @@ public class TalkTests : Scene
     [Fact]
     public void AnAdventureGiverGivesItsGoalOnlyWhenThePlayersQuestNumberMatches()
     {
-        var item = Giver<AdventureObject>("Item", 6);
-        var giver = Giver<AdventureTextBubble>("Giver", 3);
+        var item = Trigger<AdventureObject>("Item", 6);
+        var giver = Trigger<AdventureTextBubble>("Giver", 3);
         giver.MyQuestNumber = 1;
         giver.GoalText = "Well done";
         giver.Prize.active = false;
         Loop.Frame();
-        Visit(giver);
+        Enter(giver);
         Assert.Equal(0, giver.Mode);
         Assert.False(giver.Prize.active);
-        Visit(item);
+        Enter(item);
         Assert.Equal(1, player.PlayerQuestNumber);
         Assert.True(item == null);
         Leave();
-        Visit(giver);
+        Enter(giver);
         Assert.Equal(2, giver.Mode);
         Assert.True(giver.Prize.active);
         Assert.Equal("Well done", giver.FinalTextInput);
@@ -103,9 +96,9 @@ public class TalkTests : Scene
     [Fact]
     public void GrantSpeaksOneOfHisThreeLines()
     {
-        var grant = Giver<GrantTalkBubble>("Grant", 3);
+        var grant = Trigger<GrantTalkBubble>("Grant", 3);
         Loop.Frame();
-        Visit(grant);
+        Enter(grant);
         Assert.Equal(1, grant.Typing);
         Assert.True(grant.GrantLine1.isPlaying || grant.GrantLine2.isPlaying || grant.GrantLine3.isPlaying);
         Assert.NotEqual("", grant.FinalTextInput);
@@ -114,16 +107,16 @@ public class TalkTests : Scene
     [Fact]
     public void CollectedItemsWakeTheirQuestGiversBubbles()
     {
-        var banana = Giver<Bananascript>("Banana", 3);
-        var goblet = Giver<Gobletscript>("Goblet", 6);
-        var box = Giver<GameBoxCollect>("GameBox", 9);
+        var banana = Trigger<Bananascript>("Banana", 3);
+        var goblet = Trigger<Gobletscript>("Goblet", 6);
+        var box = Trigger<GameBoxCollect>("GameBox", 9);
         var bubbles = new[] { banana.CaptnsTextBubble, goblet.KiwiTextBubble, box.ApeTextBubble };
         foreach (var b in bubbles) Wire<TalkbubbleScript>(b);
         banana.BananaHud.active = false;
         Loop.Frame();
-        Visit(banana);
-        Visit(goblet);
-        Visit(box);
+        Enter(banana);
+        Enter(goblet);
+        Enter(box);
         foreach (var b in bubbles) Assert.Equal(1, b.GetComponent<TalkbubbleScript>().Mode);
         Assert.True(banana.BananaHud.active);
         Assert.True(banana == null && goblet == null && box == null);
@@ -132,8 +125,8 @@ public class TalkTests : Scene
     [Fact]
     public void OnlyTheBallOpensTheGrateAndTheHoodedEye()
     {
-        var grate = Giver<GitterScript>("Grate", 3);
-        var eye = Giver<HoodedEyeTrigger>("EyeTrigger", 6);
+        var grate = Trigger<GitterScript>("Grate", 3);
+        var eye = Trigger<HoodedEyeTrigger>("EyeTrigger", 6);
         Wire<TalkbubbleScript>(eye.HoodedTextBubble);
         eye.Auge.active = false;
         var ball = Make("Ball", 0, 5, 0);
@@ -141,7 +134,7 @@ public class TalkTests : Scene
         bally.transform.parent = ball.transform;
         Box(bally, 0.5f, 0.5f, 0.5f);
         Loop.Frame();
-        Visit(grate);
+        Enter(grate);
         Assert.True(grate != null);
         ball.transform.position = grate.transform.position;
         Loop.Frame();

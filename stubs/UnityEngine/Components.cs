@@ -122,7 +122,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public float pitch = 1f;
-        public float volume = 1f;
         public bool isPlaying;
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
@@ -140,17 +139,13 @@ namespace UnityEngine
     {
         public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         public Rect pixelInset;
-        public Texture texture;
     }
 
-    public class GUIText : GUIElement
-    {
-        public string text;
-    }
+    public class GUIText : GUIElement { }
 
     public class RectOffset
     {
-        public int left, right, top, bottom;
+        public int left, right, top;
     }
 
     public class GUIStyleState

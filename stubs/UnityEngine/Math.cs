@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0f) { }
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
         public static Vector3 up { get { return new Vector3(0, 1, 0); } }
@@ -40,7 +39,7 @@ namespace UnityEngine
             float turn = Math.Min(angle, maxRadiansDelta) * Mathf.Rad2Deg;
             return Quaternion.AngleAxis(turn, axis) * a * m;
         }
-        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDelta)
+        internal static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDelta)
         {
             Vector3 d = target - current; float m = d.magnitude;
             return m <= maxDelta || m < 1e-5f ? target : current + d / m * maxDelta;

@@ -228,7 +228,6 @@ namespace UnityEngine
             get { return parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
             set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
         }
-        public Vector3 eulerAngles { set { rotation = Quaternion.Euler(value); } }
         public Vector3 forward
         {
             get { return rotation * Vector3.forward; }

@@ -56,8 +56,7 @@ namespace UnityEngine
         public float radius = 0.5f;
         public float height = 2f;
         public Vector3 center;
-        public CollisionFlags collisionFlags;
-        public bool isGrounded { get { return (collisionFlags & CollisionFlags.Below) != 0; } }
+        CollisionFlags collisionFlags;
         internal override Vector3 LocalCenter { get { return center; } }
         internal override Vector3 LocalSize { get { return new Vector3(radius * 2f, height, radius * 2f); } }
 
@@ -76,7 +75,7 @@ namespace UnityEngine
                     if (Overlaps(c, from) && (c.transform.position[axis] - from[axis]) * motion[axis] <= 0) continue;
                     to = from;
                     collisionFlags |= axis != 1 ? CollisionFlags.Sides : motion.y < 0 ? CollisionFlags.Below : CollisionFlags.Above;
-                    Loop.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = c, controller = this, moveDirection = motion.normalized });
+                    Loop.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = c, moveDirection = motion.normalized });
                     break;
                 }
                 transform.position = to;
@@ -85,27 +84,21 @@ namespace UnityEngine
         }
         public bool SimpleMove(Vector3 speed)
         {
-            Move(speed * Time.deltaTime);
-            return isGrounded;
+            return (Move(speed * Time.deltaTime) & CollisionFlags.Below) != 0;
         }
     }
 
     public class ControllerColliderHit
     {
         public Collider collider;
-        public CharacterController controller;
         public Vector3 moveDirection;
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public struct RaycastHit
     {
         public Collider collider;
         public Vector3 normal;
-        public Vector3 point;
-        public float distance;
-        public Transform transform { get { return collider.transform; } }
+        internal float distance;
     }
 
     public static class Physics
@@ -133,7 +126,7 @@ namespace UnityEngine
                     if (near > far) miss = true;
                 }
                 if (miss || inside || near < 0 || near > distance || near >= hitInfo.distance) continue;
-                hitInfo = new RaycastHit { collider = c, normal = normal, point = origin + d * near, distance = near };
+                hitInfo = new RaycastHit { collider = c, normal = normal, distance = near };
             }
             return hitInfo.collider != null;
         }

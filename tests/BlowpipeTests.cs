@@ -11,9 +11,7 @@ public class BlowpipeTests : Scene
     public BlowpipeTests()
     {
         player = Batty();
-        camera = Wire<CameraScript>("Main Camera");
-        camera.target = player.transform;
-        camera.Player = player.gameObject;
+        camera = Follow(player);
         blowpipe = Wire<FPSSpuckrohrScript>("FPSSpuckrohr", 0, 20, 0);
         blowpipe.CameraObject = camera.gameObject;
         blowpipe.Player = player.gameObject;

@@ -8,9 +8,7 @@ public class DeLoreanTests : Scene
     public void TheFourthBatteryPlaysTheCutsceneAndTheTriggerStartsTheMinigame()
     {
         var player = Batty();
-        var camera = Wire<CameraScript>("Main Camera");
-        camera.target = player.transform;
-        camera.Player = player.gameObject;
+        var camera = Follow(player);
         var control = Wire<DeLoreanControl>("DeLoreanControl");
         control.CameraObject = camera.gameObject;
         control.Player = player.gameObject;

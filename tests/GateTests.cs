@@ -10,9 +10,7 @@ public class GateTests : Scene
     public GateTests()
     {
         player = Batty();
-        camera = Wire<CameraScript>("Main Camera");
-        camera.target = player.transform;
-        camera.Player = player.gameObject;
+        camera = Follow(player);
         camera.Mode = 2;
     }
 

@@ -76,6 +76,15 @@ public abstract class Scene
 
     protected static PlayerScript Batty() { return Walker<PlayerScript>(); }
 
+    // The main camera following Batty, which cutscenes hand him back to.
+    protected static CameraScript Follow(PlayerScript player)
+    {
+        var camera = Wire<CameraScript>("Main Camera");
+        camera.target = player.transform;
+        camera.Player = player.gameObject;
+        return camera;
+    }
+
     protected static GameObject Floor(float y = 0)
     {
         var ground = Make("Ground", 0, y, 0);

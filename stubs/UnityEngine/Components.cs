@@ -98,7 +98,10 @@ namespace UnityEngine
             get
             {
                 foreach (GameObject g in Loop.objects)
-                    if (g.tag == "MainCamera" && g.running && g.GetComponent<Camera>() != null) return g.GetComponent<Camera>();
+                {
+                    Camera camera = g.tag == "MainCamera" && g.running ? g.GetComponent<Camera>() : null;
+                    if (camera != null) return camera;
+                }
                 return null;
             }
         }

@@ -167,7 +167,7 @@ public class PlayerScript : MonoBehaviour
         Vector3 speed = moveDirection * Time.deltaTime * (2.5f - (WaterGravitation / 2) - InAirGravitation); // With Reduction of Speed in the water and in the air
         // Set Global Gravity für Start Script Movement
         // values have been picked randomly and done iteratively to feel right.
-        speed.y += (-3f + (JumpGravitation)) * Time.deltaTime;
+        speed.y += (-3f + (JumpGravitation + SpecialJumpGravitation)) * Time.deltaTime;
         speed.y += (WaterGravitation / 2) * Time.deltaTime;
         this.controller.Move(speed);
         // Rotation Code (of the invisible Rotationhelper Object)
@@ -218,6 +218,8 @@ public class PlayerScript : MonoBehaviour
         // Letting the high fly slowly down
         if (!(JumpGravitation <= 0))
             JumpGravitation -= 8f * Time.deltaTime;
+        if (!(SpecialJumpGravitation <= 0))
+            SpecialJumpGravitation -= 30f * Time.deltaTime;
         // Animation Code
         float WalkingAnimationCalc = 0;
         if (OnGround == 1 && !(JumpGravitation >= .1f))

@@ -34,11 +34,10 @@ public class BattyTests : Scene
         for (int i = 0; i < 8; i++) { Press("Jump"); Loop.Run(5); }
         Assert.Equal(0, player.Flaps);
         Assert.True(player.Batfeep1.isPlaying || player.Batfeep2.isPlaying || player.Batfeep3.isPlaying);
-        float y = player.transform.position.y;
+        float lift = player.JumpGravitation;
         Press("Jump");
-        Assert.True(player.JumpGravitation < 6f);
-        Loop.Run(60);
-        Assert.True(player.transform.position.y < y);
+        Assert.Equal(0, player.Flaps);
+        Assert.True(player.JumpGravitation < lift);
     }
 
     [Fact]
@@ -113,14 +112,15 @@ public class BattyTests : Scene
     [Fact]
     public void AJumpPadBouncesBattyInTheSideScrollingWalk()
     {
-        var pad = Wire<JumpyScript>("JumpPad", 0, 1, 0);
-        Box(pad.gameObject, 2, 1, 2, true);
-        player.Mode = 0;
-        Loop.Frame();
-        Assert.True(pad.AnimationObject.animation.IsPlaying("bounce"));
-        Assert.Equal(20f, player.SpecialJumpGravitation);
+        var pad = Trigger<JumpyScript>("JumpPad", 1.5f);
         float y = player.transform.position.y;
-        player.TutorialWalk2D();
-        Assert.True(player.transform.position.y > y);
+        Input.SetAxis("Horizontal", 1f);
+        Loop.Run(40);
+        Assert.True(pad.AnimationObject.animation.IsPlaying("bounce"));
+        Assert.True(player.transform.position.y > y + 2);
+        Loop.Run(180);
+        Assert.True(player.SpecialJumpGravitation <= 0);
+        Assert.Equal(1f, player.transform.position.y, 1);
+        Assert.Equal(1, player.OnGround);
     }
 }

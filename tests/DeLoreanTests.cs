@@ -46,6 +46,7 @@ public class DeLoreanTests : Scene
         Box(car.gameObject, 1, 1, 1, true);
         car.Enginesound.pitch = 2f;
         car.JumpCam.active = false;
+        car.Explosion.prefab = true;
         var obstacle = Add<Obstaclethingyscript>("Barrier");
         obstacle.tag = "Obstacle";
         Box(obstacle.gameObject, 1, 1, 1);
@@ -70,7 +71,9 @@ public class DeLoreanTests : Scene
         Assert.Equal(0.2f, Time.timeScale);
         Assert.True(car.JumpCam.active && !car.NormalCam.active);
         Assert.Equal(0.3f, car.Enginesound.pitch);
-        Assert.True(GameObject.Find("Explosion") != null);
+        var blast = GameObject.Find("Explosion");
+        Assert.NotNull(blast);
+        Assert.InRange(blast.transform.position.z, -1f, 1f);
         float x = car.transform.position.x;
         Input.SetAxis("Horizontal", -1f);
         Loop.RunSeconds(1);

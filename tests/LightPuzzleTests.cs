@@ -62,24 +62,29 @@ public class LightPuzzleTests : Scene
         Assert.Equal(0, controller.A);
     }
 
-    [Fact]
-    public void PushingTurnsTheMirrorOnlyWhileBattyWallWalksAgainstIt()
+    [Theory]
+    [InlineData(0, 1f)]
+    [InlineData(1, -1f)]
+    public void PushingTurnsTheMirrorOnlyWhileBattyWallWalksAgainstIt(int dir, float turn)
     {
         var player = Batty();
-        var push = Add<MirrorPushScript>("MirrorPush", 0, 1, 0);
-        Box(push.gameObject, 2, 2, 2, true);
+        var push = Add<MirrorPushScript>("MirrorPush", 1.5f, 1, 0);
+        Box(push.gameObject, 4, 2, 2, true);
         push.Player = player.gameObject;
         push.Mirror = Make("Mirror").transform;
-        Loop.Run(10);
-        Assert.Equal(Quaternion.identity.y, push.Mirror.localRotation.y);
-        player.BattyAnimation.animation["WallWalk"].loop = true;
-        player.BattyAnimation.animation.Play("WallWalk");
-        player.Mode = 0;
-        Loop.Run(10);
-        Assert.True(push.Mirror.localRotation.y > 0.1f);
-        push.Dir = 1;
+        push.Dir = dir;
+        var handle = Make("MirrorHandle", 2.5f, 1, 0);
+        Box(handle, 1, 2, 2);
+        handle.layer = 10;
+        Loop.Run(30);
+        Assert.Equal(0f, push.Mirror.localRotation.y);
+        Input.SetAxis("Horizontal", 1f);
         Loop.Run(20);
-        Assert.True(push.Mirror.localRotation.y < 0f);
+        Assert.InRange(player.transform.position.x, 0.5f, 1.2f);
+        Assert.Equal(0f, push.Mirror.localRotation.y);
+        Loop.Run(60);
+        Assert.Equal(1, player.WalkingMode);
+        Assert.True(push.Mirror.localRotation.y * turn > 0.1f);
     }
 
     [Fact]

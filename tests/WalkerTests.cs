@@ -1,19 +1,10 @@
 using UnityEngine;
 using Xunit;
 
-// Batty, the shadow bat and the paper hero fill their controller from their own Start and move with input.
+// The shadow bat and the paper hero fill their controller from their own Start and move with input
+// (Batty's own Start is in every test of BattyTests).
 public class WalkerTests : Scene
 {
-    [Fact]
-    public void BattyWalksFromHisOwnStart()
-    {
-        var player = Batty();
-        Input.SetAxis("Horizontal", 1f);
-        Loop.Run(60);
-        Assert.True(player.transform.position.x > 1.5f);
-        Assert.Equal(1, player.OnGround);
-    }
-
     [Fact]
     public void TheShadowBatWalksFromItsOwnStart()
     {

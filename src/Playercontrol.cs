@@ -18,8 +18,8 @@ public class Playercontrol : MonoBehaviour
     public virtual void Start() {}
     public virtual void Update()
     {
-	// A shot needs Mode 1 and CoolDown below zero; any of the three buttons fires.
-	if (Input.GetButtonDown("Jump") && Mode == 1 && CoolDown < 0 || Input.GetButtonDown("Fire1") && Mode == 1 && CoolDown < 0 || Input.GetKeyDown(KeyCode.JoystickButton6) && Mode == 1 && CoolDown < 0)
+	// A shot needs Mode 1 and CoolDown at or below zero; any of the three buttons fires.
+	if (Input.GetButtonDown("Jump") && Mode == 1 && CoolDown <= 0 || Input.GetButtonDown("Fire1") && Mode == 1 && CoolDown <= 0 || Input.GetKeyDown(KeyCode.JoystickButton6) && Mode == 1 && CoolDown <= 0)
 	{
 	    UnityEngine.Object.Instantiate(ShotObject, transform.position, transform.rotation);
 	    // 4 drained at 10 per second gives roughly 0.4 seconds between shots.

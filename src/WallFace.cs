@@ -22,8 +22,9 @@ public class WallFace : MonoBehaviour
 			var Gitterscript  = (Doorgatescript)Gitter1.GetComponent(typeof(Doorgatescript));
 			Gitterscript.Mode = 1;
 			Gitterscript.GateSound.Play();
-			// Disables the player and main camera and hands view to the cutscene camera, which is
-			// placed at this face.
+			// Disables the player and main camera and hands view to the cutscene camera. As in
+			// EingesperrtTriggerScript, the main camera waits at this face until CutsceneCameraScript
+			// turns it back on.
 			Player.active = false;
 			var PlayerS  = (PlayerScript)Player.GetComponent(typeof(PlayerScript));
 			PlayerS.Stuned = 1;

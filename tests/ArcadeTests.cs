@@ -19,7 +19,6 @@ public class ArcadeTests : Scene
         shooter = Wire<Playercontrol>("Shootinator");
         shooter.Place2.position = new Vector3(0, -1, 0);
         shooter.Place3.position = new Vector3(0, -2, 0);
-        shooter.CoolDown = -1;
         var shot = Add<Shotcontrol>("Shot");
         shot.tag = "80sShot";
         Box(shot.gameObject, 0.1f, 0.1f, 0.1f);

@@ -65,7 +65,7 @@ public class CameraScript : MonoBehaviour {
 		} else if (this.Mode == 2) {
 			// The wanted position is only used by PreventClipping to pick a close (1) or far (5)
 			// distance. With 5 it lies 2.5 up and 4 back from the target.
-			this.WantedCamPosition = this.target.TransformPoint(((float) 0), (this.PlayerCamHelperZdistance / 2), -4f);
+			this.WantedCamPosition = this.target.TransformPoint(0f, (this.PlayerCamHelperZdistance / 2), -4f);
 			PreventClipping();
 			if ((this.CamRotationVariable > 0 || this.CamRotationVariable < 0)) {
 				float f;
@@ -96,7 +96,7 @@ public class CameraScript : MonoBehaviour {
 			// turning it to look.
 			if ((Input.GetKey(KeyCode.JoystickButton7) || Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.C))) {
 				Vector3 vector2;
-				vector2 = this.target.TransformPoint(((float) 0), (this.PlayerCamHelperZdistance / 2), -this.PlayerCamHelperZdistance);
+				vector2 = this.target.TransformPoint(0f, (this.PlayerCamHelperZdistance / 2), -this.PlayerCamHelperZdistance);
 				this.transform.position = Vector3.Lerp(this.transform.position, vector2, ((Time.deltaTime * 3f)));
 			} else {
 				Quaternion quaternion;
@@ -159,7 +159,7 @@ public class CameraScript : MonoBehaviour {
 			this.transform.position = Vector3.Lerp(this.transform.position, vector8, ((Time.deltaTime * this.damping) / 1.5f));
 		} else if (this.Mode == 4) {
 			Vector3 vector9;
-			vector9 = this.target.TransformPoint(((float) 0), ((float) 0), -1f);
+			vector9 = this.target.TransformPoint(0f, 0f, -1f);
 			this.transform.position = Vector3.Lerp(this.transform.position, vector9, ((Time.deltaTime * this.damping) * 3));
 		} else if (this.Mode == 5) {
 			// Mode 5 is a timed fixed view. With Mode5Wait at 10 draining 4 per second, it lasts
@@ -184,13 +184,13 @@ public class CameraScript : MonoBehaviour {
 			Vector3 vector10;
 			vector10 = new Vector3(f9, f10, position2.z - 6.5f);
 			// A Lerp factor of 1 snaps straight to the offset with no smoothing.
-			this.transform.position = Vector3.Lerp(this.transform.position, vector10, ((float) 1));
+			this.transform.position = Vector3.Lerp(this.transform.position, vector10, 1f);
 		} else if (this.Mode == 8) {
-			this.WantedCamPosition = this.target.TransformPoint(((float) 0), (this.PlayerCamHelperZdistance / 6), -4f);
+			this.WantedCamPosition = this.target.TransformPoint(0f, (this.PlayerCamHelperZdistance / 6), -4f);
 			PreventClipping();
 			if ((Input.GetKey(KeyCode.JoystickButton7) || Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.C))) {
 				Vector3 vector11;
-				vector11 = this.target.TransformPoint(((float) 0), (this.PlayerCamHelperZdistance / 6), -this.PlayerCamHelperZdistance);
+				vector11 = this.target.TransformPoint(0f, (this.PlayerCamHelperZdistance / 6), -this.PlayerCamHelperZdistance);
 				this.transform.position = Vector3.Lerp(this.transform.position, vector11, ((Time.deltaTime * 3f)));
 			} else {
 				Quaternion quaternion0;
@@ -236,11 +236,11 @@ public class CameraScript : MonoBehaviour {
 				}
 			}
 		} else if (this.Mode == 9) {
-			this.WantedCamPosition = this.target.TransformPoint(((float) 0), (this.PlayerCamHelperZdistance / 6), -4f);
+			this.WantedCamPosition = this.target.TransformPoint(0f, (this.PlayerCamHelperZdistance / 6), -4f);
 			PreventClipping();
 			if ((Input.GetKey(KeyCode.JoystickButton7) || Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.C))) {
 				Vector3 vector15;
-				vector15 = this.target.TransformPoint(((float) 0), (this.PlayerCamHelperZdistance / 6), -this.PlayerCamHelperZdistance);
+				vector15 = this.target.TransformPoint(0f, (this.PlayerCamHelperZdistance / 6), -this.PlayerCamHelperZdistance);
 				this.transform.position = Vector3.Lerp(this.transform.position, vector15, ((Time.deltaTime * 3f)));
 			} else {
 				Quaternion quaternion1;
@@ -300,7 +300,7 @@ public class CameraScript : MonoBehaviour {
 				transform = this.transform;
 				// transform is the camera's own Transform, so the Rotate is applied at once. The
 				// Slerp that follows compares the rotation with itself and does nothing more.
-				transform.Rotate(((float) 0), (h / 0.5f), ((float) 0));
+				transform.Rotate(0f, (h / 0.5f), 0f);
 				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, transform.rotation, (Time.deltaTime * this.rotationDamping));
 			} else {
 				Quaternion quaternion2;

@@ -9,7 +9,7 @@ public class CountMaculatrigger : MonoBehaviour
 	
 	public void OnTriggerEnter( Collider col  )
 	{
-		if( ((Component)col).tag == "Player" )
+		if( col.tag == "Player" )
 		{
 			// Fires once: reveals CountMacula with a thunder flash, then destroys the trigger.
 			CountMacula.active = true;

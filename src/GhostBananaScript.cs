@@ -66,7 +66,7 @@ public class GhostBananaScript : MonoBehaviour
 	{
 		// Touching a walking ghost sends the player back to Reseter, with camera Mode 9 at
 		// Resetcampoint.
-		if( ((Component)col).tag == "Player" && this.Mode == 0 )
+		if( col.tag == "Player" && this.Mode == 0 )
 		{
 			Player.position = Reseter.position;
 			var Spark  = (GameObject)(Instantiate(Sparkles, Player.position, Player.rotation));
@@ -76,13 +76,13 @@ public class GhostBananaScript : MonoBehaviour
 			Camscripte.CurrentCamPoint = Resetcampoint;
 		}
 		// Light ("Lichtschein") makes a walking ghost vanish instead.
-		if( ((Component)col).tag == "Lichtschein" && this.Mode == 0 )
+		if( col.tag == "Lichtschein" && this.Mode == 0 )
 		{
 			this.Vanish();
 		}
 		// Advances only when the touched checkpoint is the current target, looping 1→2→3→4→1.
 		// Passing other checkpoints has no effect.
-		if( ((Component)col).tag == "GhostCheckpoint" )
+		if( col.tag == "GhostCheckpoint" )
 		{
 			if( col.name == "Checkpoint1" && this.AktuellerChekpoint == this.CheckPoint1 )
 			{

@@ -14,7 +14,7 @@ public class GhostKeyScript : MonoBehaviour
 	
 	public void OnTriggerEnter( Collider col  )
 	{
-		if( ((Component)col).tag == "Player" )
+		if( col.tag == "Player" )
 		{
 			var Mansiondoorscript1  = (MansionDoorScript)Door1.GetComponent(typeof(MansionDoorScript));
 			Mansiondoorscript1.DoorUnlocked = 1;
@@ -25,7 +25,7 @@ public class GhostKeyScript : MonoBehaviour
 				Mansiondoorscript2.DoorUnlocked = 1;
 			}
 			// The colliding player must carry PlayerScript for its pickup sound.
-			var Playerscript  = (PlayerScript)((Component)col).gameObject.GetComponent(typeof(PlayerScript));
+			var Playerscript  = (PlayerScript)col.gameObject.GetComponent(typeof(PlayerScript));
 			Playerscript.CollectCoinsSound.Play();
 			Destroy(this.gameObject);
 		}

@@ -10,11 +10,11 @@ public class HoodedEyeTrigger : MonoBehaviour
 	
 	public void OnTriggerEnter( Collider col  )
 	{
-		if( ((Component)col).gameObject.name == "Bally" )
+		if( col.gameObject.name == "Bally" )
 		{
-			var Spark  = (GameObject)(Instantiate(Sparkles, ((Component)col).transform.position, ((Component)col).transform.rotation));
+			var Spark  = (GameObject)(Instantiate(Sparkles, col.transform.position, col.transform.rotation));
 			// Destroys the parent of the "Bally" collider, so the whole ball object disappears.
-			Destroy(((Component)col).transform.parent.gameObject);
+			Destroy(col.transform.parent.gameObject);
 			Auge.active = true;
 			var TBS  = (TalkbubbleScript)HoodedTextBubble.GetComponent(typeof(TalkbubbleScript));
 			TBS.Mode = 1;

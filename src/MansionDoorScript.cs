@@ -19,7 +19,7 @@ public class MansionDoorScript : MonoBehaviour
 		var Bool  = true;
 		// Only unlocked doors (1) open. Setting 2 afterwards keeps the door from reopening on
 		// later entries.
-		if( ((Component)col).tag == "Player" && this.DoorUnlocked == 1 )
+		if( col.tag == "Player" && this.DoorUnlocked == 1 )
 		{
 			if( Lock.active == Bool )
 			{

@@ -81,7 +81,7 @@ public class ShadowMacbat : MonoBehaviour
 		down = Vector3.down;
 		if(Physics.Raycast(transform.position, down, out hit, 0.7f))
 		{
-			if ((((Component)hit.collider).tag == "Wand"))
+			if ((hit.collider.tag == "Wand"))
 			{
 				controller.Move(hit.normal * Time.deltaTime);
 				OnWall = 1;
@@ -103,14 +103,14 @@ public class ShadowMacbat : MonoBehaviour
 	/// </summary>
 	public virtual void TurnShit()
 	{
-		var Max  = 8f;
+		var Max  = 8;
 		RaycastHit hit;
 		hit = new RaycastHit();
 		var down  = new Vector3();
 		down = Vector3.down;
 		if(Physics.Raycast(this.transform.position, down, out hit, 0.7f))
 		{
-			if ((((Component)hit.collider).tag == "Ground"))
+			if ((hit.collider.tag == "Ground"))
 			{
 				this.transform.LookAt(RealPlayer);
 				var rotation = transform.rotation;
@@ -120,7 +120,7 @@ public class ShadowMacbat : MonoBehaviour
 				rotation.z = 0;
 				transform.rotation = rotation;
 				OnGround = 1;
-				Flaps = (int)Max;
+				Flaps = Max;
 				InAirGravitation = 0;
 			}
 			else

@@ -13,7 +13,7 @@ public class ShineFieldScript : MonoBehaviour
 	/// </summary>
 	public void OnTriggerEnter( Collider col  )
 	{
-		if( ((((Component)col).tag == "Player") || (((Component)col).tag == "Wand")) )
+		if( ((col.tag == "Player") || (col.tag == "Wand")) )
 		{
 			var shieldC  = (Shinefieldcontroller)ShineFieldController.GetComponent(typeof(Shinefieldcontroller));
 			if( this.AorB == 0 )
@@ -31,7 +31,7 @@ public class ShineFieldScript : MonoBehaviour
 	/// </summary>
 	public void OnTriggerExit( Collider col  )
 	{
-		if( ((((Component)col).tag == "Player") || (((Component)col).tag == "Wand")) )
+		if( ((col.tag == "Player") || (col.tag == "Wand")) )
 		{
 			var shieldC  = (Shinefieldcontroller)ShineFieldController.GetComponent(typeof(Shinefieldcontroller));
 			if( this.AorB == 0 )

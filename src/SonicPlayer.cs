@@ -45,7 +45,7 @@ public class SonicPlayer : MonoBehaviour {
 		}
 		
 		// The model spins in proportion to speed, to look like it is rolling.
-		this.SonicModel.Rotate(this.Speed * 2, ((float) 0), ((float) 0));
+		this.SonicModel.Rotate(this.Speed * 2, 0f, 0f);
 	}
 	
 	public virtual void Control() {
@@ -78,7 +78,7 @@ public class SonicPlayer : MonoBehaviour {
 	public virtual void FlugRohr() {
 		float speed;
 		speed = ((20f) * Time.deltaTime);
-		this.transform.rigidbody.velocity = new Vector3(((float) 0), ((float) 0), ((float) 0));
+		this.transform.rigidbody.velocity = new Vector3(0f, 0f, 0f);
 		if (this.FlugGoal.position.y > this.transform.position.y) {
 			float f;
 			f = (this.transform.position.y + speed);

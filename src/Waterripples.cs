@@ -68,8 +68,8 @@ public class Waterripples : MonoBehaviour {
 					
 					if (this.Waterbubbles.particleEmitter.minEmission == 2f) {
 						if (this.Player.position.y > (this.transform.position.y - 1.3f)) {
-							this.Waterbubbles.particleEmitter.minEmission = ((float) 0);
-							this.Waterbubbles.particleEmitter.maxEmission = ((float) 0);
+							this.Waterbubbles.particleEmitter.minEmission = 0f;
+							this.Waterbubbles.particleEmitter.maxEmission = 0f;
 						}
 					}
 				}

@@ -18,7 +18,7 @@ public class WrondDoorScript : MonoBehaviour
 	
 	public void OnTriggerEnter( Collider col  )
 	{
-		if( ((Component)col).tag == "Player" )
+		if( col.tag == "Player" )
 		{
 			// Teleports the player to Reseter and snaps the camera to Resetcampoint with camera
 			// Mode 1.

@@ -14,10 +14,9 @@ public class BumperScript : MonoBehaviour {
 	}
 	
 	public virtual void OnTriggerEnter(Collider col) {
-		SonicPlayer sonicPlayer;
 		if (col.tag == "Player") {
 			this.BumpSound.Play();
-			sonicPlayer = (SonicPlayer) col.gameObject.GetComponent(typeof(SonicPlayer));
+			SonicPlayer sonicPlayer = (SonicPlayer) col.gameObject.GetComponent(typeof(SonicPlayer));
 			// This only sets a flag; SonicPlayer applies the bounce in its next Update.
 			sonicPlayer.Bouncing = 1;
 		}

@@ -33,10 +33,9 @@ public class CreditsFade : MonoBehaviour
 		while (t < 1f)
 		{
 			float a = Mathf.Lerp(startLevel, endLevel, t);
-			GUITexture gUITexture = myGUItexture;
 			Color color = myGUItexture.color;
-			float a2 = (color.a = a);
-			Color color3 = (gUITexture.color = color);
+			color.a = a;
+			myGUItexture.color = color;
 			yield return null;
 			t += Time.deltaTime * speed;
 		}

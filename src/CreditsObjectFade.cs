@@ -14,11 +14,9 @@ public class CreditsObjectFade : MonoBehaviour
 	public virtual void Start()
 	{
 		// The object starts fully transparent, so the first Fade always runs from alpha 0 to 1.
-		float a = 0f;
 		Color color = renderer.material.color;
-		Color color2 = new Color(color.r, color.g, color.b, color.a);
-		float a2 = (color2.a = a);
-		Color color4 = (renderer.material.color = color2);
+		color.a = 0f;
+		renderer.material.color = color;
 		StartCoroutine_Auto(Fade(FadeTime, 1f));
 	}
 
@@ -32,13 +30,12 @@ public class CreditsObjectFade : MonoBehaviour
 		{
 			float a = Mathf.Lerp(currentAlpha, targetAlpha, t);
 			Color color = renderer.material.color;
-			Color color2 = (renderer.material.color = new Color(color.r, color.g, color.b, a));
+			renderer.material.color = new Color(color.r, color.g, color.b, a);
 			t += Time.deltaTime / time;
 			yield return null;
 		}
-		float a3 = targetAlpha;
 		Color color3 = renderer.material.color;
-		Color color4 = (renderer.material.color = new Color(color3.r, color3.g, color3.b, a3));
+		renderer.material.color = new Color(color3.r, color3.g, color3.b, targetAlpha);
 		// Mode runs as a chain: 0 fades back out, 1 enables NextThingy, and from 2 onward nothing
 		// more happens.
 		if (Mode == 0)

@@ -21,13 +21,12 @@ public class Doorfade : MonoBehaviour
 		{
 			float a = Mathf.Lerp(currentAlpha, targetAlpha, t);
 			Color color = renderer.material.color;
-			Color color2 = (renderer.material.color = new Color(color.r, color.g, color.b, a));
+			renderer.material.color = new Color(color.r, color.g, color.b, a);
 			t += Time.deltaTime / time;
 			yield return null;
 		}
-		float a3 = targetAlpha;
 		Color color3 = renderer.material.color;
-		Color color4 = (renderer.material.color = new Color(color3.r, color3.g, color3.b, a3));
+		renderer.material.color = new Color(color3.r, color3.g, color3.b, targetAlpha);
 	}
 
 	/// <summary>

@@ -14,18 +14,13 @@ public class Doorgatescript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num;
-		Vector3 position;
-		float num2;
-		Vector3 position2;
 		// Mode 1 raises the gate at 0.5 units per second until Wait runs out and then destroys it;
 		// starting from Wait 2 it rises 2 units over 4 seconds.
 		if (Mode == 1)
 		{
-			num = transform.position.y + 0.5f * Time.deltaTime;
-			position = transform.position;
-			float num3 = (position.y = num);
-			Vector3 vector = (transform.position = position);
+			Vector3 position = transform.position;
+			position.y = transform.position.y + 0.5f * Time.deltaTime;
+			transform.position = position;
 			Wait -= 0.5f * Time.deltaTime;
 			if (!(Wait >= 0f))
 			{
@@ -34,10 +29,9 @@ public class Doorgatescript : MonoBehaviour
 		}
 		else if (Mode == 2 && !(Wait <= 0f))
 		{
-			num2 = transform.position.y - 2.5f * Time.deltaTime;
-			position2 = transform.position;
-			float num4 = (position2.y = num2);
-			Vector3 vector2 = (transform.position = position2);
+			Vector3 position = transform.position;
+			position.y = transform.position.y - 2.5f * Time.deltaTime;
+			transform.position = position;
 			Wait -= 2.5f * Time.deltaTime;
 		}
 	}

@@ -29,10 +29,9 @@ public class DungeonOpenScript : MonoBehaviour
 			// then this trigger removes itself.
 			if (!(Wait >= 1.7f))
 			{
-				float z = DungeonDoor.position.z + 1f * Time.deltaTime;
 				Vector3 position = DungeonDoor.position;
-				float z2 = (position.z = z);
-				Vector3 vector2 = (DungeonDoor.position = position);
+				position.z = DungeonDoor.position.z + 1f * Time.deltaTime;
+				DungeonDoor.position = position;
 			}
 			else
 			{

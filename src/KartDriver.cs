@@ -264,8 +264,7 @@ public class KartDriver : MonoBehaviour
 	public virtual void CheckforRoad ()
 	{
 		RaycastHit hit;
-		Vector3 directionDown;
-		directionDown = Vector3.down;
+		Vector3 directionDown = Vector3.down;
 		
 		// Looks 1.7 units down. Any ground tagged other than KartRoad slows the kart by 10 per
 		// second, but never brakes it below speed 5. With no ground hit there is no slowdown.

@@ -14,10 +14,9 @@ public class MelonCutscene1Script : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float a = transform.position.z - 0.1f * Time.deltaTime;
 		Vector3 position = transform.position;
-		float a2 = (position.z = a);
-		Vector3 vector2 = (transform.position = position);
+		position.z = transform.position.z - 0.1f * Time.deltaTime;
+		transform.position = position;
 		// Wait drops by 0.1 per second, so from 10 it reaches 8 after 20 seconds and 7.5 after 25.
 		Wait -= 0.1f * Time.deltaTime;
 		if (!(Wait >= 8f))

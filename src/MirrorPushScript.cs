@@ -35,17 +35,15 @@ public class MirrorPushScript : MonoBehaviour
 		{
 			// This changes the raw y component of the quaternion without renormalising it; Dir 0
 			// raises it and Dir 1 lowers it, at 1 per second.
-			float y = Mirror.localRotation.y + 1f * Time.deltaTime;
 			Quaternion localRotation = Mirror.localRotation;
-			float y2 = (localRotation.y = y);
-			Quaternion quaternion = (Mirror.localRotation = localRotation);
+			localRotation.y = Mirror.localRotation.y + 1f * Time.deltaTime;
+			Mirror.localRotation = localRotation;
 		}
 		else if (Dir == 1)
 		{
-			float y3 = Mirror.localRotation.y - 1f * Time.deltaTime;
-			Quaternion localRotation2 = Mirror.localRotation;
-			float y4 = (localRotation2.y = y3);
-			Quaternion quaternion2 = (Mirror.localRotation = localRotation2);
+			Quaternion localRotation = Mirror.localRotation;
+			localRotation.y = Mirror.localRotation.y - 1f * Time.deltaTime;
+			Mirror.localRotation = localRotation;
 		}
 	}
 }

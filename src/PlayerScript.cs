@@ -79,8 +79,7 @@ public class PlayerScript : MonoBehaviour
     public virtual void Checkforsteepwall()
     {
         RaycastHit hit = new RaycastHit();
-        Vector3 Richtung = new Vector3();
-        Richtung = Vector3.down;
+        Vector3 Richtung = Vector3.down;
         if (Physics.Raycast(this.transform.position, Richtung, out hit, 0.7f))
         {
             // Normal Wall Check

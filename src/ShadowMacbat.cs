@@ -77,8 +77,7 @@ public class ShadowMacbat : MonoBehaviour
 	public virtual void Checkforsteepwall()
 	{
 		var hit  = new RaycastHit();
-		var down  = new Vector3();
-		down = Vector3.down;
+		var down = Vector3.down;
 		if(Physics.Raycast(transform.position, down, out hit, 0.7f))
 		{
 			if ((hit.collider.tag == "Wand"))
@@ -104,10 +103,8 @@ public class ShadowMacbat : MonoBehaviour
 	public virtual void TurnShit()
 	{
 		var Max  = 8;
-		RaycastHit hit;
-		hit = new RaycastHit();
-		var down  = new Vector3();
-		down = Vector3.down;
+		RaycastHit hit = new RaycastHit();
+		var down = Vector3.down;
 		if(Physics.Raycast(this.transform.position, down, out hit, 0.7f))
 		{
 			if ((hit.collider.tag == "Ground"))

@@ -49,10 +49,7 @@ public class SonicPlayer : MonoBehaviour {
 	}
 	
 	public virtual void Control() {
-		float h;
-		h = (Input.GetAxisRaw("Horizontal"));
-		float v;
-		v = (Input.GetAxisRaw("Vertical"));
+		float h = Input.GetAxisRaw("Horizontal");
 		if (h > 0.1f) {
 			// Horizontal input adds 8 units/s of speed per second, so from rest it takes about 1.9
 			// s to reach the cap of 15.
@@ -76,85 +73,51 @@ public class SonicPlayer : MonoBehaviour {
 	/// The player can overshoot by up to one step and jitter around the goal.
 	/// </summary>
 	public virtual void FlugRohr() {
-		float speed;
-		speed = ((20f) * Time.deltaTime);
+		float speed = 20f * Time.deltaTime;
 		this.transform.rigidbody.velocity = new Vector3(0f, 0f, 0f);
 		if (this.FlugGoal.position.y > this.transform.position.y) {
-			float f;
-			f = (this.transform.position.y + speed);
-			Vector3 vector;
-			vector = this.transform.position;
-			float y;
-			y = vector.y = f;
-			Vector3 vector0;
-			this.transform.position = vector0 = vector;
+			Vector3 position = this.transform.position;
+			position.y = this.transform.position.y + speed;
+			this.transform.position = position;
 		}
 		
 		if (this.FlugGoal.position.y < this.transform.position.y) {
-			float f0;
-			f0 = (this.transform.position.y - speed);
-			Vector3 vector1;
-			vector1 = this.transform.position;
-			float y0;
-			y0 = vector1.y = f0;
-			Vector3 vector2;
-			this.transform.position = vector2 = vector1;
+			Vector3 position = this.transform.position;
+			position.y = this.transform.position.y - speed;
+			this.transform.position = position;
 		}
 		
 		if (this.FlugGoal.position.x < this.transform.position.x) {
-			float f1;
-			f1 = (this.transform.position.x - speed);
-			Vector3 vector3;
-			vector3 = this.transform.position;
-			float x;
-			x = vector3.x = f1;
-			Vector3 vector4;
-			this.transform.position = vector4 = vector3;
+			Vector3 position = this.transform.position;
+			position.x = this.transform.position.x - speed;
+			this.transform.position = position;
 		}
 		
 		if (this.FlugGoal.position.x > this.transform.position.x) {
-			float f2;
-			f2 = (this.transform.position.x + speed);
-			Vector3 vector5;
-			vector5 = this.transform.position;
-			float x0;
-			x0 = vector5.x = f2;
-			Vector3 vector6;
-			this.transform.position = vector6 = vector5;
+			Vector3 position = this.transform.position;
+			position.x = this.transform.position.x + speed;
+			this.transform.position = position;
 		}
 		
 		if (this.FlugGoal.position.z < this.transform.position.z) {
-			float f3;
-			f3 = (this.transform.position.z - speed);
-			Vector3 vector7;
-			vector7 = this.transform.position;
-			float z;
-			z = vector7.z = f3;
-			Vector3 vector8;
-			this.transform.position = vector8 = vector7;
+			Vector3 position = this.transform.position;
+			position.z = this.transform.position.z - speed;
+			this.transform.position = position;
 		}
 		
 		if (this.FlugGoal.position.z > this.transform.position.z) {
-			float f4;
-			f4 = (this.transform.position.z + speed);
-			Vector3 vector9;
-			vector9 = this.transform.position;
-			float z0;
-			z0 = vector9.z = f4;
-			Vector3 vector10;
-			this.transform.position = vector10 = vector9;
+			Vector3 position = this.transform.position;
+			position.z = this.transform.position.z + speed;
+			this.transform.position = position;
 		}
 	}
 	
 	public virtual void CheckGround() {
-		RaycastHit hit;
-		hit = new RaycastHit();
-		Vector3 vector;
-		vector = new Vector3();
-		vector = Vector3.down;
+		RaycastHit hit = new RaycastHit();
+		Vector3 down = Vector3.down;
 		// A ray of 0.4 units straight down counts as ground. An "Obstacle" surface slows the
 		// player and a "Ground" surface speeds them up, both at 4 per second.
-		if (Physics.Raycast(this.transform.position, vector, out hit, 0.4f)) {
+		if (Physics.Raycast(this.transform.position, down, out hit, 0.4f)) {
 			this.OnGround = 1;
 			if (hit.collider.tag == "Obstacle") {
 				this.Speed -= (4f * Time.deltaTime);

@@ -21,10 +21,8 @@ public class Squidpop : MonoBehaviour {
 			// seconds after the pop.
 			this.Wait -= (2.5f * Time.deltaTime);
 			if (this.Wait < 0) {
-				CameraScript cameraScript;
-				cameraScript = (CameraScript) this.CameraObject.GetComponent(typeof(CameraScript));
-				PlayerScript playerScript;
-				playerScript = (PlayerScript) this.Player.GetComponent(typeof(PlayerScript));
+				CameraScript cameraScript = (CameraScript) this.CameraObject.GetComponent(typeof(CameraScript));
+				PlayerScript playerScript = (PlayerScript) this.Player.GetComponent(typeof(PlayerScript));
 				// Camera and player both go back to mode 1, and the first-person object is hidden,
 				// so this must run before Destroy removes the script.
 				this.Player.active = true;

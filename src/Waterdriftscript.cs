@@ -31,14 +31,9 @@ public class Waterdriftscript : MonoBehaviour {
 			this.BalloonGravitationDir = 1;
 		}
 		
-		float f;
+		Vector3 position = this.transform.position;
 		// The drift is a quarter of that value per second, at most 0.125 units per second.
-		f = ((this.transform.position.y - ((this.BalloonGravitation / 4) * Time.deltaTime)));
-		Vector3 vector;
-		vector = this.transform.position;
-		float y;
-		y = vector.y = f;
-		Vector3 vector0;
-		this.transform.position = vector0 = vector;
+		position.y = this.transform.position.y - ((this.BalloonGravitation / 4) * Time.deltaTime);
+		this.transform.position = position;
 	}
 }

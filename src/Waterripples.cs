@@ -17,8 +17,7 @@ public class Waterripples : MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		PlayerScript playerScript;
-		playerScript = (PlayerScript) this.Player.GetComponent(typeof(PlayerScript));
+		PlayerScript playerScript = (PlayerScript) this.Player.GetComponent(typeof(PlayerScript));
 		if (this.KirboshiLevel == 0) {
 			if (this.Player.position.y < (this.transform.position.y + 1.2f)) {
 				// Under water, air gravity is cleared and Flaps is set to 7 on every frame, so

@@ -14,18 +14,17 @@ public class ArrowAnimation : MonoBehaviour
 
     public void Update()
     {
-        bool val = true;
         // Wait starts at 10 and drops by 10 per second, so the arrows swap about once a second.
         Wait -= 10 * Time.deltaTime;
         if (!(Wait >= 0))
         {
             // If both arrows are inactive neither branch runs and the blinking never starts.
-            if (Arrow1.active == val)
+            if (Arrow1.active)
             {
                 Arrow1.active = false;
                 Arrow2.active = true;
             }
-            else if (Arrow2.active == val)
+            else if (Arrow2.active)
             {
                 Arrow1.active = true;
                 Arrow2.active = false;

@@ -42,10 +42,9 @@ public class DungeonOpenScript : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		bool flag = true;
 		// All three objects, Schwert, Shield and Mutze, must be active, meaning all three items
 		// have been collected.
-		if (col.tag == "Player" && Mode == 0 && Schwert.active == flag && Shield.active == flag && Mutze.active == flag)
+		if (col.tag == "Player" && Mode == 0 && Schwert.active && Shield.active && Mutze.active)
 		{
 			Mode = 1;
 		}

@@ -25,10 +25,9 @@ public class ExperimentSwitchScript : MonoBehaviour
 	
 	public void OnTriggerEnter( Collider col  )
 	{
-		var Bool  = true;
 		// A press only counts while Schalter1 is shown and the lockout is negative. Flipping it
 		// hides Schalter1, so each switch enters one digit per round.
-		if( (col.tag == "Player") && (Schalter1.active == Bool) && !(Wait >= 0) )
+		if( (col.tag == "Player") && (Schalter1.active) && !(Wait >= 0) )
 		{
 			Schalter1.active = false;
 			Schalter2.active = true;

@@ -16,12 +16,11 @@ public class MansionDoorScript : MonoBehaviour
 	
 	public void OnTriggerEnter( Collider col  )
 	{
-		var Bool  = true;
 		// Only unlocked doors (1) open. Setting 2 afterwards keeps the door from reopening on
 		// later entries.
 		if( col.tag == "Player" && this.DoorUnlocked == 1 )
 		{
-			if( Lock.active == Bool )
+			if( Lock.active )
 			{
 				var Spark  = (GameObject)(Instantiate(Sparkles, Lock.transform.position, Lock.transform.rotation));
 				Lock.active = false;

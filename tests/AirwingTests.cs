@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 19: Airwing.
+// Airwing.
 public class AirwingTests : Scene
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 13: the arcade shooter.
+// The arcade shooter.
 public class ArcadeTests : Scene
 {
     readonly GameManagerScript manager;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 3: Batty moves.
+// Batty moves.
 public class BattyTests : Scene
 {
     readonly PlayerScript player;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 6: the beach quest.
+// The beach quest.
 public class BeachTests : Scene
 {
     readonly PlayerScript player;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 12: the blowpipe.
+// The blowpipe.
 public class BlowpipeTests : Scene
 {
     readonly PlayerScript player;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 20: the final boss.
+// The final boss.
 public class BossTests : Scene
 {
     readonly FinalBossScript boss;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 4: the camera, its checkpoints and cutscenes, and what turns to look.
+// The camera, its checkpoints and cutscenes, and what turns to look.
 public class CameraTests : Scene
 {
     readonly CameraScript camera;

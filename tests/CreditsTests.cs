@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 22: credits and fades.
+// Credits and fades.
 public class CreditsTests : Scene
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 16: the DeLorean.
+// The DeLorean.
 public class DeLoreanTests : Scene
 {
     [Fact]

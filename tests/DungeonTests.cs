@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 8: the dungeon.
+// The dungeon.
 public class DungeonTests : Scene
 {
     readonly PlayerScript player;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 9: gates, switches and cutscene triggers.
+// Gates, switches and cutscene triggers.
 public class GateTests : Scene
 {
     readonly PlayerScript player;

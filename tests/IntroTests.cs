@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 2: level intro and HUD frames.
+// Level intro and HUD frames.
 public class IntroTests : Scene
 {
     [Fact]

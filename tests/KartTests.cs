@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 15: the kart race.
+// The kart race.
 public class KartTests : Scene
 {
     readonly KartDriver player, cpu1, cpu2;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 14: Legend of Bat 2.
+// Legend of Bat 2.
 public class LegendOfBatTests : Scene
 {
     readonly LegendOfBat2Script bat;

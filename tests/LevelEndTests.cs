@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 21: level end, slow motion and pause.
+// Level end, slow motion and pause.
 public class LevelEndTests : Scene
 {
     readonly GameObject player;

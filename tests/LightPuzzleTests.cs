@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 10: both light fields held at once open Next; leaving a field clears it.
+// Both light fields held at once open Next; leaving a field clears it.
 public class LightPuzzleTests : Scene
 {
     readonly Shinefieldcontroller controller;

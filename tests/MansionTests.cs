@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 11: the mansion.
+// The mansion.
 public class MansionTests : Scene
 {
     readonly PlayerScript player;

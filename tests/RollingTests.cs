@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 17: the rolling level.
+// The rolling level.
 public class RollingTests : Scene
 {
     readonly SonicPlayer sonic;

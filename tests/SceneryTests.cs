@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 23: scenery.
+// Scenery.
 public class SceneryTests : Scene
 {
     static T Animated<T>(string name) where T : Component, new()

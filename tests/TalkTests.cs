@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 7: talk bubbles and quest givers.
+// Talk bubbles and quest givers.
 public class TalkTests : Scene
 {
     readonly PlayerScript player;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 1: the title book and world select.
+// The title book and world select.
 public class TitleTests : Scene
 {
     readonly TitleScreen title;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 5: water.
+// Water.
 public class WaterTests : Scene
 {
     readonly PlayerScript player;

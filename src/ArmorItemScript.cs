@@ -14,7 +14,7 @@ public class ArmorItemScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Appearparticles, transform.position, transform.rotation);
+		UnityEngine.Object.Instantiate(Appearparticles, transform.position, transform.rotation);
 	}
 
 	public virtual void Update()
@@ -31,7 +31,7 @@ public class ArmorItemScript : MonoBehaviour
 	{
 		if (col.tag == "Player")
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(CollectSparkle, transform.position, transform.rotation);
+			UnityEngine.Object.Instantiate(CollectSparkle, transform.position, transform.rotation);
 			// Expects the object tagged Player to carry a PlayerScript.
 			PlayerScript playerScript = (PlayerScript)col.gameObject.GetComponent(typeof(PlayerScript));
 			playerScript.CollectCoinsSound.Play();

@@ -32,7 +32,6 @@ public class Chestscript : MonoBehaviour
 		// Mode 0 lets the chest be opened only once; Update waits for Mode 1.
 		if (col.tag == "Player" && Mode == 0)
 		{
-			PlayerScript playerScript = (PlayerScript)col.gameObject.GetComponent(typeof(PlayerScript));
 			Chest.animation.Play("Open");
 			Lichtschein.active = true;
 			Mode = 1;

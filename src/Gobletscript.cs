@@ -18,7 +18,7 @@ public class Gobletscript : MonoBehaviour
 	{
 		if (col.tag == "Player")
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(CollectSparkle, transform.position, transform.rotation);
+			UnityEngine.Object.Instantiate(CollectSparkle, transform.position, transform.rotation);
 			// KiwiTextBubble must have a TalkbubbleScript; Mode 1 sets it off.
 			TalkbubbleScript talkbubbleScript = (TalkbubbleScript)KiwiTextBubble.GetComponent(typeof(TalkbubbleScript));
 			talkbubbleScript.Mode = 1;

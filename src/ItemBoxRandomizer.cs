@@ -49,61 +49,61 @@ public class ItemBoxRandomizer : MonoBehaviour {
 			if (result == 1) {
 				
 				Itembox1.active = true;
-				GameObject The = (GameObject) Instantiate(Collectsparcle, Itembox1.transform.position, transform.rotation);
+				Instantiate(Collectsparcle, Itembox1.transform.position, transform.rotation);
 				
 			}
 			else if (result == 2) {
 				
 				Itembox2.active = true;
-				GameObject The = (GameObject) Instantiate(Collectsparcle, Itembox2.transform.position, transform.rotation);
+				Instantiate(Collectsparcle, Itembox2.transform.position, transform.rotation);
 				
 			}
 			else if (result == 3) {
 				
 				Itembox3.active = true;
-				GameObject The = (GameObject) Instantiate(Collectsparcle, Itembox3.transform.position, transform.rotation);
+				Instantiate(Collectsparcle, Itembox3.transform.position, transform.rotation);
 				
 			}
 			else if (result == 4) {
 				
 				Itembox4.active = true;
-				GameObject The = (GameObject) Instantiate(Collectsparcle, Itembox4.transform.position, transform.rotation);
+				Instantiate(Collectsparcle, Itembox4.transform.position, transform.rotation);
 				
 			}
 			else if (result == 5) {
 				
 				Itembox5.active = true;
-				GameObject The = (GameObject) Instantiate(Collectsparcle, Itembox5.transform.position, transform.rotation);
+				Instantiate(Collectsparcle, Itembox5.transform.position, transform.rotation);
 				
 			}
 			else if (result == 6) {
 				
 				Itembox6.active = true;
-				GameObject The = (GameObject) Instantiate(Collectsparcle, Itembox6.transform.position, transform.rotation);
+				Instantiate(Collectsparcle, Itembox6.transform.position, transform.rotation);
 				
 			}
 			else if (result == 7) {
 				
 				Itembox7.active = true;
-				GameObject The = (GameObject) Instantiate(Collectsparcle, Itembox7.transform.position, transform.rotation);
+				Instantiate(Collectsparcle, Itembox7.transform.position, transform.rotation);
 				
 			}
 			else if (result == 8) {
 				
 				Itembox8.active = true;
-				GameObject The = (GameObject) Instantiate(Collectsparcle, Itembox8.transform.position, transform.rotation);
+				Instantiate(Collectsparcle, Itembox8.transform.position, transform.rotation);
 				
 			}
 			else if (result == 9) {
 				
 				Itembox9.active = true;
-				GameObject The = (GameObject) Instantiate(Collectsparcle, Itembox9.transform.position, transform.rotation);
+				Instantiate(Collectsparcle, Itembox9.transform.position, transform.rotation);
 				
 			}
 			else if (result == 10) {
 				
 				Itembox10.active = true;
-				GameObject The = (GameObject) Instantiate(Collectsparcle, Itembox10.transform.position, transform.rotation);
+				Instantiate(Collectsparcle, Itembox10.transform.position, transform.rotation);
 				
 			}
 			

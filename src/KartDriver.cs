@@ -69,8 +69,6 @@ public class KartDriver : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update ()
 	{
-		bool Booool=true;
-		
 		// StartMode stays 0 until the start countdown sets it to 1. Until then the kart only
 		// glides to its grid spot and takes no input.
 		if(StartMode==0)
@@ -102,7 +100,7 @@ public class KartDriver : MonoBehaviour
 			}
 			
 			
-			if(OwnShield.active==Booool)
+			if(OwnShield.active)
 			{
 				ShieldDowner();
 			}
@@ -113,7 +111,7 @@ public class KartDriver : MonoBehaviour
 			
 			MotorSound.pitch = 1+Speed/20;
 			
-			if(BoostAnimation.active == Booool)
+			if(BoostAnimation.active)
 			{
 				BoostAnimationTimer-=1*Time.deltaTime;
 				

@@ -11,7 +11,7 @@ public int spin;
 
 public void Start () {
 
-	var AppearEffect = Instantiate(Appearparticles, transform.position, transform.rotation);
+	Instantiate(Appearparticles, transform.position, transform.rotation);
 	
 }
 
@@ -32,7 +32,7 @@ public void OnTriggerEnter (Collider col) {
 	
 	Player.CollectCoinsSound.Play();
 	
-	var CollectEffect = Instantiate(CollectSparkle, transform.position, transform.rotation);
+	Instantiate(CollectSparkle, transform.position, transform.rotation);
 	
 	// The object is destroyed after the effect spawns, so every pickup counts only once.
 	Destroy(gameObject);

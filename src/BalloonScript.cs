@@ -12,7 +12,7 @@ public class BalloonScript : MonoBehaviour
 	
 		void Start ()
 	{
-		GameObject Damp = (GameObject)Instantiate (Appearparticles, transform.position, transform.rotation);
+		Instantiate (Appearparticles, transform.position, transform.rotation);
 	}
 	
 		void Update ()

@@ -12,7 +12,7 @@ public class Ballooncoins : MonoBehaviour
 			mPlayer.GoldCoins = mPlayer.GoldCoins + 1;
 			mPlayer.CollectCoinsSound.Play ();           
 			mPlayer.CheckCoins ();
-			GameObject Damp = (GameObject)Instantiate (CollectSparkle, transform.position, transform.rotation);
+			Instantiate (CollectSparkle, transform.position, transform.rotation);
             
 			// Destroyed after spawning the sparkle so the coin counts only once.
 			Destroy (gameObject);

@@ -19,7 +19,7 @@ public void OnTriggerEnter (Collider col) {
 
 if (col.tag == "Player"){
 
-var BananaParticles = Instantiate(Getparticles, transform.position, transform.rotation);
+Instantiate(Getparticles, transform.position, transform.rotation);
 TalkbubbleScript Captnscript = CaptnsTextBubble.GetComponent(typeof(TalkbubbleScript)) as TalkbubbleScript;
 // Mode 1 on the captain's bubble marks the banana as found.
 Captnscript.Mode = 1;

@@ -11,7 +11,7 @@ public class BodyWeakPoint : MonoBehaviour {
 		
 		// Only colliders tagged "Pfeil" count as hits.
 		if (col.tag == "Pfeil"){
-		var knall = Instantiate (KnallPreFab, new Vector3 (transform.position.x,transform.position.y,transform.position.z), transform.rotation);
+		Instantiate (KnallPreFab, new Vector3 (transform.position.x,transform.position.y,transform.position.z), transform.rotation);
 		
 		// MyBody must carry a FinalBossScript, or this call throws.
 		FinalBossScript MyFinalBossScript = MyBody.GetComponent(typeof(FinalBossScript)) as FinalBossScript;

@@ -24,16 +24,16 @@ public class CloudSpawner : MonoBehaviour {
 		int Choice = Random.Range(1, 5);
 		
 		if (Choice == 1){
-		var Cloud = Instantiate (CloudPrefab, Position1.position+transform.up, Position1.rotation);
+		Instantiate (CloudPrefab, Position1.position+transform.up, Position1.rotation);
 		}
 		else if (Choice == 2){
-		var Cloud = Instantiate (CloudPrefab, Position2.position+transform.up, Position2.rotation);
+		Instantiate (CloudPrefab, Position2.position+transform.up, Position2.rotation);
 		}
 		else if (Choice == 3){
-		var Cloud = Instantiate (CloudPrefab, Position3.position+transform.up, Position3.rotation);
+		Instantiate (CloudPrefab, Position3.position+transform.up, Position3.rotation);
 		}
 		else if (Choice == 4){
-		var Cloud = Instantiate (CloudPrefab, Position4.position+transform.up, Position4.rotation);
+		Instantiate (CloudPrefab, Position4.position+transform.up, Position4.rotation);
 		}
 		Wait = 2;
 		}

@@ -32,7 +32,7 @@ public class EvilBalloonScript : MonoBehaviour
 	{
 		// Only objects tagged Pfeil pop it; each pop adds one to the blowpipe kill count.
 		if (col.tag == "Pfeil") {
-			GameObject Damp = (GameObject)Instantiate (KnallPrefab, transform.position, transform.rotation);
+			Instantiate (KnallPrefab, transform.position, transform.rotation);
 			FPSSpuckrohrScript mSpuckrohrScript = (FPSSpuckrohrScript)FPSSpuckRohrObject.GetComponent (typeof(FPSSpuckrohrScript));
 			mSpuckrohrScript.KilledBalloons = mSpuckrohrScript.KilledBalloons + 1;
 			Destroy (gameObject);

@@ -16,7 +16,7 @@ public class FPSSpuckrohrScript : MonoBehaviour
 		if (Input.GetButtonDown ("Jump") || Input.GetButtonDown ("Fire1") || Input.GetKeyDown (KeyCode.JoystickButton6)) {
 			// No shots while the game is paused.
 			if (Time.timeScale > 0) {
-				GameObject Damp = (GameObject)Instantiate (Pfeil, transform.position + transform.up, transform.rotation);
+				Instantiate (Pfeil, transform.position + transform.up, transform.rotation);
 			}
 		}
         

@@ -56,7 +56,7 @@ public class GhostBananaScript : MonoBehaviour
 			transform.localScale = scale;
 			if( !(this.transform.localScale.x >= 0) )
 			{
-				var Spark  = (GameObject)(Instantiate(Sparkles, this.transform.position, this.transform.rotation));
+				Instantiate(Sparkles, this.transform.position, this.transform.rotation);
 				Destroy(this.gameObject);
 			}
 		}
@@ -69,7 +69,7 @@ public class GhostBananaScript : MonoBehaviour
 		if( col.tag == "Player" && this.Mode == 0 )
 		{
 			Player.position = Reseter.position;
-			var Spark  = (GameObject)(Instantiate(Sparkles, Player.position, Player.rotation));
+			Instantiate(Sparkles, Player.position, Player.rotation);
 			var Camscripte  = (CameraScript)CameraObject.GetComponent(typeof(CameraScript));
 			Camscripte.Mode = 9;
 			CameraObject.transform.position = Resetcampoint.position;

@@ -15,8 +15,8 @@ public class GitterScript : MonoBehaviour {
 		// This matches by object name, not tag. The parent of the collider is destroyed along with
 		// the grate.
 		if (col.gameObject.name == "Bally") {
-			GameObject temp1 = (GameObject) Instantiate(PopEffect, transform.position, transform.rotation);
-			GameObject temp2 = (GameObject) Instantiate(PopEffect, col.transform.position, col.transform.rotation);
+			Instantiate(PopEffect, transform.position, transform.rotation);
+			Instantiate(PopEffect, col.transform.position, col.transform.rotation);
 			Destroy(col.transform.parent.gameObject);
 			Destroy(gameObject);
 		}

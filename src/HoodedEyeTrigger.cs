@@ -12,7 +12,7 @@ public class HoodedEyeTrigger : MonoBehaviour
 	{
 		if( col.gameObject.name == "Bally" )
 		{
-			var Spark  = (GameObject)(Instantiate(Sparkles, col.transform.position, col.transform.rotation));
+			Instantiate(Sparkles, col.transform.position, col.transform.rotation);
 			// Destroys the parent of the "Bally" collider, so the whole ball object disappears.
 			Destroy(col.transform.parent.gameObject);
 			Auge.active = true;

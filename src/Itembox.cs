@@ -38,7 +38,7 @@ public class Itembox : MonoBehaviour {
 				kd.ShieldTimer = 5.0f;
 				kd.OwnShield.active = true;
 			}
-			GameObject Sparkle = (GameObject) Instantiate(CollectSparkle, transform.position, transform.rotation);
+			Instantiate(CollectSparkle, transform.position, transform.rotation);
 			// The box is only deactivated, not destroyed, so ItemBoxRandomizer can turn it on
 			// again later.
 			gameObject.active = false;

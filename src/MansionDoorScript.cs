@@ -22,7 +22,7 @@ public class MansionDoorScript : MonoBehaviour
 		{
 			if( Lock.active )
 			{
-				var Spark  = (GameObject)(Instantiate(Sparkles, Lock.transform.position, Lock.transform.rotation));
+				Instantiate(Sparkles, Lock.transform.position, Lock.transform.rotation);
 				Lock.active = false;
 			}
 			DoorSound.Play();

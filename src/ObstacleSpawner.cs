@@ -25,24 +25,24 @@ public class ObstacleSpawner : MonoBehaviour
         {
             return;
         }
-        PlayableDeloreanScript deloreanScript = (PlayableDeloreanScript)(object)DeLorean.GetComponent(typeof(PlayableDeloreanScript));
+        PlayableDeloreanScript deloreanScript = (PlayableDeloreanScript)DeLorean.GetComponent(typeof(PlayableDeloreanScript));
         if (deloreanScript.Mode == 0)
         {
             // The int overload excludes the upper bound, giving 1 to 3.
             int spawnIndex = UnityEngine.Random.Range(1, 4);
             if (spawnIndex == 1)
             {
-                GameObject spawned = (GameObject)UnityEngine.Object.Instantiate(Obstacle, SpawnPoint1.position, Obstacle.transform.rotation);
+                UnityEngine.Object.Instantiate(Obstacle, SpawnPoint1.position, Obstacle.transform.rotation);
             }
             else if (spawnIndex == 2)
             {
-                GameObject spawned = (GameObject)UnityEngine.Object.Instantiate(Obstacle, SpawnPoint2.position, Obstacle.transform.rotation);
+                UnityEngine.Object.Instantiate(Obstacle, SpawnPoint2.position, Obstacle.transform.rotation);
             }
             else
             {
                 if (spawnIndex == 3)
                 {
-                    GameObject spawned = (GameObject)UnityEngine.Object.Instantiate(Obstacle, SpawnPoint3.position, Obstacle.transform.rotation);
+                    UnityEngine.Object.Instantiate(Obstacle, SpawnPoint3.position, Obstacle.transform.rotation);
                 }
             }
         }

@@ -11,10 +11,9 @@ public class RohrchensScript : MonoBehaviour {
 	}
 	
 	public virtual void OnTriggerEnter(Collider col) {
-		SonicPlayer sonicPlayer;
 		if (col.tag == "Player") {
 			this.RohrSound.Play();
-			sonicPlayer = (SonicPlayer) col.gameObject.GetComponent(typeof(SonicPlayer));
+			SonicPlayer sonicPlayer = (SonicPlayer) col.gameObject.GetComponent(typeof(SonicPlayer));
 			sonicPlayer.JumpPower = -1f;
 			sonicPlayer.Speed = 15f;
 			if (this.Glied == 0) {

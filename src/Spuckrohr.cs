@@ -18,7 +18,7 @@ public class Spuckrohr : MonoBehaviour {
 	
 	// Use this for initialization
 	public virtual void Start () {
-		GameObject Apps = (GameObject) Instantiate(Appearparticles, transform.position, transform.rotation);
+		Instantiate(Appearparticles, transform.position, transform.rotation);
 	}
 	
 	public virtual void OnTriggerEnter(Collider col)

@@ -59,7 +59,7 @@ public class WaterrippleScript : MonoBehaviour {
 		if (col.tag == "Player") {
 			// The ripple is placed at a fixed height of 10.2, just above the height-10 underwater
 			// threshold.
-			GameObject temp = (GameObject) Instantiate(WaterRipple, new Vector3(col.transform.position.x, 10.2f, col.transform.position.z), WaterRipple.transform.rotation);
+			Instantiate(WaterRipple, new Vector3(col.transform.position.x, 10.2f, col.transform.position.z), WaterRipple.transform.rotation);
 		}
 	}
 	

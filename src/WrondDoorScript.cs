@@ -23,7 +23,7 @@ public class WrondDoorScript : MonoBehaviour
 			// Teleports the player to Reseter and snaps the camera to Resetcampoint with camera
 			// Mode 1.
 			Player.position = Reseter.position;
-			var Spark  = (GameObject)(Instantiate(Sparkles, Player.position, Player.rotation));
+			Instantiate(Sparkles, Player.position, Player.rotation);
 			var Camscripte  = (CameraScript)CameraObject.GetComponent(typeof(CameraScript));
 			Camscripte.Mode = 1;
 			CameraObject.transform.position = Resetcampoint.position;

@@ -107,7 +107,7 @@ public class PlayerScript : MonoBehaviour
     {
         // The refill count is fixed here and overwrites the Inspector value of Flaps on every
         // grounded frame.
-        float rate = 8; // Reminder: Set rate to the number of Flaps you want the player to have in the Inspector!
+        int rate = 8; // Reminder: Set rate to the number of Flaps you want the player to have in the Inspector!
         if (Physics.Raycast(this.transform.position, Vector3.down, out RaycastHit hit, .7f))
         {
             // Normal Walking On Ground Check
@@ -118,7 +118,7 @@ public class PlayerScript : MonoBehaviour
                 // frame closes about a third of the gap.
                 Batty.transform.rotation = Quaternion.Slerp(Batty.transform.rotation, BattyRotationHelper.rotation, 20 * Time.deltaTime);
                 OnGround = 1;
-                Flaps = (int)rate;
+                Flaps = rate;
                 // Zero on the ground removes the 0.6 air speed penalty in TutorialWalk.
                 InAirGravitation = 0;
             }

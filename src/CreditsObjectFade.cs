@@ -34,8 +34,8 @@ public class CreditsObjectFade : MonoBehaviour
 			t += Time.deltaTime / time;
 			yield return null;
 		}
-		Color color3 = renderer.material.color;
-		renderer.material.color = new Color(color3.r, color3.g, color3.b, targetAlpha);
+		Color finalColor = renderer.material.color;
+		renderer.material.color = new Color(finalColor.r, finalColor.g, finalColor.b, targetAlpha);
 		// Mode runs as a chain: 0 fades back out, 1 enables NextThingy, and from 2 onward nothing
 		// more happens.
 		if (Mode == 0)

@@ -25,8 +25,8 @@ public class Doorfade : MonoBehaviour
 			t += Time.deltaTime / time;
 			yield return null;
 		}
-		Color color3 = renderer.material.color;
-		renderer.material.color = new Color(color3.r, color3.g, color3.b, targetAlpha);
+		Color finalColor = renderer.material.color;
+		renderer.material.color = new Color(finalColor.r, finalColor.g, finalColor.b, targetAlpha);
 	}
 
 	/// <summary>

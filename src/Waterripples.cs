@@ -77,20 +77,19 @@ public class Waterripples : MonoBehaviour {
 	}
 	
 	public virtual void OnTriggerEnter(Collider col) {
-		GameObject gameObject;
 		if (col.tag == "Player") {
 			if (this.KirboshiLevel == 0) {
 				// The ripple height for each level matches that level's water line only roughly:
 				// 1.2, 0.1 and -0.7.
-				gameObject = (GameObject) Object.Instantiate(this.WaterRipple, new Vector3(col.transform.position.x, (this.transform.position.y + 1.2f), col.transform.position.z), this.WaterRipple.transform.rotation);
+				GameObject ripple = (GameObject) Object.Instantiate(this.WaterRipple, new Vector3(col.transform.position.x, (this.transform.position.y + 1.2f), col.transform.position.z), this.WaterRipple.transform.rotation);
 				// Parenting to this object keeps the ripple with the water.
-				gameObject.transform.parent = this.transform;
+				ripple.transform.parent = this.transform;
 			} else if (this.KirboshiLevel == 1) {
-				gameObject = (GameObject) Object.Instantiate(this.WaterRipple, new Vector3(col.transform.position.x, (this.transform.position.y + 0.1f), col.transform.position.z), this.WaterRipple.transform.rotation);
-				gameObject.transform.parent = this.transform;
+				GameObject ripple = (GameObject) Object.Instantiate(this.WaterRipple, new Vector3(col.transform.position.x, (this.transform.position.y + 0.1f), col.transform.position.z), this.WaterRipple.transform.rotation);
+				ripple.transform.parent = this.transform;
 			} else if (this.KirboshiLevel == 2) {
-				gameObject = (GameObject) Object.Instantiate(this.WaterRipple, new Vector3(col.transform.position.x, (this.transform.position.y - 0.7f), col.transform.position.z), this.WaterRipple.transform.rotation);
-				gameObject.transform.parent = this.transform;
+				GameObject ripple = (GameObject) Object.Instantiate(this.WaterRipple, new Vector3(col.transform.position.x, (this.transform.position.y - 0.7f), col.transform.position.z), this.WaterRipple.transform.rotation);
+				ripple.transform.parent = this.transform;
 			}
 		}
 	}

@@ -65,7 +65,7 @@ public class CameraScript : MonoBehaviour {
 			this.WantedCamPosition = this.target.TransformPoint(0f, (this.PlayerCamHelperZdistance / 2), -4f);
 			PreventClipping();
 			if ((this.CamRotationVariable > 0 || this.CamRotationVariable < 0)) {
-				Vector3 sidePosition = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z) + (this.transform.right * this.CamRotationVariable);
+				Vector3 sidePosition = this.transform.position + (this.transform.right * this.CamRotationVariable);
 				// 8192 is bit 13, so casts ignore layer 13.
 				int layerMask = ~8192;
 				if (Physics.Linecast(this.transform.position, sidePosition, layerMask)) {
